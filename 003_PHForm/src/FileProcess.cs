@@ -661,14 +661,14 @@ namespace PHForm
                         if (retunValue.StartsWith("Item1"))
                         {
                             // pH is the starting value handed to measitemSelect.
-                            MeasMode item1 = MeasMode.pH;
+                            MeasMode item1 = MeasMode.PH;
                             checkSetting.measitemSelect((retunValue.Split('=')).Last(), ref item1);
                             MeasconditionArchive.item1Select = item1;
                         }
                         retunValue = readFile.ReadLine();
                         if (retunValue.StartsWith("Item2"))
                         {
-                            MeasMode item2 = MeasMode.pH;
+                            MeasMode item2 = MeasMode.PH;
                             checkSetting.measitemSelect((retunValue.Split('=')).Last(), ref item2);
                             MeasconditionArchive.item2Select = item2;
                         }

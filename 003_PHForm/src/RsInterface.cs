@@ -74,7 +74,7 @@ namespace PHForm
             int ret = Constant.FAILURE;
 
             //スレッド制御入れなくても正常動作の為入れない
-            ret = rsInter.Read(ref rcvData);
+            ret = rsInter.Read(out rcvData);
 
             return ret;
 

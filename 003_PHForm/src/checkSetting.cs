@@ -46,19 +46,19 @@ namespace PHForm
             string str = null;
             switch (mode)
             {
-                case MeasMode.pH:
+                case MeasMode.PH:
                     str = "pH";
                     break;
-                case MeasMode.mV:
+                case MeasMode.MV:
                     str = "mV";
                     break;
                 case MeasMode.ORP:
                     str = "ORP";
                     break;
-                case MeasMode.ION:
+                case MeasMode.Ion:
                     str = "ION";
                     break;
-                case MeasMode.Cond:
+                case MeasMode.COND:
                     str = "COND";
                     break;
                 case MeasMode.Sali:
@@ -73,7 +73,7 @@ namespace PHForm
                 case MeasMode.DO:
                     str = "DO";
                     break;
-                case MeasMode.SatO2:
+                case MeasMode.SO:
                     str = "Sat.ratio";
                     break;
                 case MeasMode.O2:
@@ -288,19 +288,19 @@ namespace PHForm
             switch (item)
             {
                 case "PH":
-                    mode = MeasMode.pH;
+                    mode = MeasMode.PH;
                     break;
                 case "MV":
-                    mode = MeasMode.mV;
+                    mode = MeasMode.MV;
                     break;
                 case "ORP":
                     mode = MeasMode.ORP;
                     break;
                 case "Ion":
-                    mode = MeasMode.ION;
+                    mode = MeasMode.Ion;
                     break;
                 case "COND":
-                    mode = MeasMode.Cond;
+                    mode = MeasMode.COND;
                     break;
                 case "Sali":
                     mode = MeasMode.Sali;
@@ -315,13 +315,13 @@ namespace PHForm
                     mode = MeasMode.DO;
                     break;
                 case "SO":
-                    mode = MeasMode.SatO2;
+                    mode = MeasMode.SO;
                     break;
                 case "O2":
                     mode = MeasMode.O2;
                     break;
                 default:
-                    mode = MeasMode.NONE;
+                    mode = MeasMode.Machine;
                     break;
             }
         }

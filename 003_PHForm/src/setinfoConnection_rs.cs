@@ -114,7 +114,7 @@ namespace PHForm
             sndData = MakeAbnormal.ReadModel();
           
             string modelName = null;      //機種名+シリーズ名
-            Model model = Model.INVALIDMODEL;       //機種名
+            Model model = Model.Er;       //機種名
 
             for (int i = 0; i < Constant.NUM_OF_RETRY_SHORT; ++i)
             {

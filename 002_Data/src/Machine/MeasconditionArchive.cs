@@ -24,14 +24,14 @@ namespace Data.Machine
 			set { channel2 = value; }
 		}
 
-		private static MeasMode ch1Item = MeasMode.OFF;
+		private static MeasMode ch1Item = MeasMode.Machine;
 		public static MeasMode item1Select
 		{
 			get { return ch1Item; }
 			set { ch1Item = value; }
 		}
 
-		private static MeasMode ch2Item = MeasMode.OFF;
+		private static MeasMode ch2Item = MeasMode.Machine;
 		public static MeasMode item2Select
 		{
 			get { return ch2Item; }

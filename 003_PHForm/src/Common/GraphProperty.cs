@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PHForm.Data;
+using Machine = Data.Machine;
 
 namespace PHForm.Common
 {

@@ -198,8 +198,8 @@ namespace PHForm.Meas
         {
             // Keys are matched by prefix, and the value is taken after the last '='. A malformed
             // number or boolean throws out of FromBinData, leaving the load half applied.
-            MeasMode item1 = MeasMode.Ph;
-            MeasMode item2 = MeasMode.Ph;
+            MeasMode item1 = MeasMode.PH;
+            MeasMode item2 = MeasMode.PH;
 
             if (line.StartsWith("Channel1"))
             {
@@ -215,14 +215,14 @@ namespace PHForm.Meas
             {
                 // The item starts as Ph before being handed by reference to measitemSelect, which
                 // may replace it.
-                item1 = MeasMode.Ph;
+                item1 = MeasMode.PH;
                 string[] buf = line.Split('=');
                 checkSetting.measitemSelect(buf.Last(), ref item1);
                 MeasconditionArchive.item1Select = item1;
             }
             else if (line.StartsWith("Item2"))
             {
-                item2 = MeasMode.Ph;
+                item2 = MeasMode.PH;
                 string[] buf = line.Split('=');
                 checkSetting.measitemSelect(buf.Last(), ref item2);
                 MeasconditionArchive.item2Select = item2;

@@ -12,7 +12,6 @@ using PHForm.Print;
 using PHForm.Properties;
 using Data.Command;
 using Data.Machine;
-using Data.Boeki;
 using Data;
 
 #endregion

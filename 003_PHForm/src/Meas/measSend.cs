@@ -164,7 +164,7 @@ namespace PHForm.Meas
                     cmd = MakeRequest.ReqCalibIon(ch);
                     break;
 
-                case MeasMode.Condactivity:
+                case MeasMode.COND:
                     cmd = MakeRequest.ReqCalibCond();
                     break;
 
@@ -172,7 +172,7 @@ namespace PHForm.Meas
                     cmd = MakeRequest.ReqCalibORP(ch);
                     break;
 
-                case MeasMode.Salt:
+                case MeasMode.Sali:
                     // On a model without salt calibration, the salt mode gets a null command, so
                     // no calibration is requested for it.
                     if (ModelFunction.HasSaltCalib(model))

@@ -411,22 +411,22 @@ namespace PHForm.Mem
             string rcvBuff = null;
             switch (mode)
             {
-                case MeasMode.ODO:
+                case MeasMode.PH:
                     rcvBuff = MakeRequest.ReqCalibPH(ch);
                     break;
 
-                case MeasMode.ION:
+                case MeasMode.Ion:
                     rcvBuff = MakeRequest.ReqCalibIon(ch);
                     break;
 
-                case MeasMode.CON:
+                case MeasMode.COND:
                     rcvBuff = MakeRequest.ReqCalibCond();
                     break;
 
                 case MeasMode.ORP:
                     rcvBuff = MakeRequest.ReqCalibORP(ch);
                     break;
-                case MeasMode.SAL:
+                case MeasMode.Sali:
                     rcvBuff = MakeRequest.ReqCalibSali();
                     break;
                 case MeasMode.DO:

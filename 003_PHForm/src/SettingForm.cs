@@ -1,0 +1,1 @@
+namespace PHForm { public class SettingForm : System.Windows.Forms.Form { public SettingForm(bool b) {} } }
