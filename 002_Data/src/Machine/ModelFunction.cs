@@ -66,6 +66,7 @@ namespace Data.Machine
 					break;
 
 				case Model.F75:
+				case Model.F75G:
 					hs = true;
 					ch1 = true; ch2 = false;
 					mode1[0] = true; mode1[1] = true; mode1[2] = true; mode1[3] = false;

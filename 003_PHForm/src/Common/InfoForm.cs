@@ -807,7 +807,7 @@ namespace PHForm.Common {
                 return null;
             }
             // ORP always takes the name from field 1 and the date from field 6, whatever HiLowSpec
-            // says. Temperature is at 13 and offset at 11, so the record needs at least 14 fields.
+            // says. Offset is at 12 and temperature at 13, so the record needs at least 14 fields.
             calDate = Data.Utils.StringToDate(calibResult, 6);
             // 校正者名
             itemName = PHForm.Properties.Resources.InfoDisplayCalName;
@@ -831,7 +831,7 @@ namespace PHForm.Common {
             // オフセット電位
             itemName = PHForm.Properties.Resources.InfoDisplayOffsetPotential;
             StText = StLength(itemName);
-            valData = calibResult[11];
+            valData = calibResult[12];
             lineData = string.Format("{0}:{1}mV\r\n", StText, valData);
             calibData = calibData + lineData;
             calibDataSingle = calibDataSingle + lineData;

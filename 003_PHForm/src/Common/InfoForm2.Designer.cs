@@ -113,6 +113,7 @@ namespace PHForm.Common
             this.Icon = null;
             this.MaximizeBox = false;
             this.Name = "InfoForm2";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.InfoForm_FormClosed);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.contextMenuStrip1.ResumeLayout(false);

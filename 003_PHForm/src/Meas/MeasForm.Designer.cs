@@ -113,6 +113,7 @@ namespace PHForm.Meas
             this.tsBtnStop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             resources.ApplyResources(this.tsBtnStop, "tsBtnStop");
             this.tsBtnStop.Name = "tsBtnStop";
+            this.tsBtnStop.Enabled = false;
             this.tsBtnStop.Click += new System.EventHandler(this.tsBtnStop_Click);
             // 
             // tsBtnOpen

@@ -155,6 +155,7 @@ namespace PHForm.Mem
             this.tsBtnStop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             resources.ApplyResources(this.tsBtnStop, "tsBtnStop");
             this.tsBtnStop.Name = "tsBtnStop";
+            this.tsBtnStop.Enabled = false;
             this.tsBtnStop.Click += new System.EventHandler(this.tsBtnStop_Click);
             // 
             // tsBtnGraph
