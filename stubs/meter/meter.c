@@ -53,7 +53,7 @@ static const struct cmd {
 static char model[FLEN], serial[FLEN], version[FLEN], oper[FLEN], userid[FLEN];
 static struct rec recs[MAXREC];
 static int nrec;
-static int online, diag, chsel, hold, measuring;
+static int online, diag;
 static int cur_mode[3], next_read[3];
 
 static int find_mode(const char *s, int by)
@@ -143,7 +143,7 @@ int meter_load(const char *path)
 		return -1;
 	nrec = 0;
 	model[0] = serial[0] = version[0] = oper[0] = userid[0] = '\0';
-	online = diag = chsel = hold = measuring = 0;
+	online = diag = 0;
 	for (int i = 0; i < 3; i++)
 		cur_mode[i] = -1, next_read[i] = 0;
 
@@ -320,7 +320,7 @@ static void execute(char **f, int m, char *out, size_t outsz)
 			return error(out, outsz, 1);
 		online = arg;
 		if (!online)
-			diag = measuring = 0;
+			diag = 0;
 		return ok(out, outsz);
 	}
 	if (!online)
@@ -340,19 +340,11 @@ static void execute(char **f, int m, char *out, size_t outsz)
 		return;
 	}
 	if (strcmp(cls, "C") == 0) {
-		if (strcmp(code, "CH") == 0) {
-			if (arg < 0 || arg > 2)
+		/* Channel choice, hold type, start and stop are taken; the readings say it all. */
+		if (strcmp(code, "CH") == 0 || strcmp(code, "HC") == 0) {
+			if (arg < 0 || arg > (code[0] == 'C' ? 2 : 6))
 				return error(out, outsz, 1);
-			chsel = arg;
-		} else if (strcmp(code, "HC") == 0) {
-			if (arg < 0 || arg > 6)
-				return error(out, outsz, 1);
-			hold = arg;
-		} else if (strcmp(code, "MS") == 0) {
-			measuring = 1;
-		} else if (strcmp(code, "CN") == 0 || strcmp(code, "BR") == 0) {
-			measuring = 0;
-		} else {
+		} else if (m >= 0) {
 			/* A mode command: the mode must have readings on that channel (or, for modes
 			 * without a channel field, on any channel, which it then applies to). */
 			int ch = modes[m].chan ? arg : 0;
@@ -407,7 +399,7 @@ void meter_reply(const char *line, char *out, size_t outsz)
 			nargs = modes[m].chan;
 		else if (strcmp(cmds[i].code, "Q") == 0 && (m = find_mode(f[1], 2)) >= 0)
 			nargs = modes[m].chan;
-		else if (strcmp(cmds[i].code, f[1]) == 0)
+		else if (cmds[i].nhs >= 0 && strcmp(cmds[i].code, f[1]) == 0)
 			nargs = is_high_spec() ? cmds[i].nhs : cmds[i].nls;
 		else
 			continue;

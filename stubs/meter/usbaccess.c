@@ -19,7 +19,6 @@ static char loaded_path[PATH_MAX];
 static time_t loaded_mtime;
 static int attached;
 static char pending[2048];	/* the reply waiting for ReceiveUSB */
-static unsigned timeout_ms;
 
 static void attach(void)
 {
@@ -68,9 +67,10 @@ int IsEnableUSB(int flag)
 	return attached;
 }
 
+/* Replies are ready as soon as a command is sent, so there is nothing to time out. */
 void SetUSBTimeouts(unsigned ms)
 {
-	timeout_ms = ms;
+	(void)ms;
 }
 
 unsigned ResetUSBPipe(unsigned short product, unsigned char no)
