@@ -23,7 +23,8 @@ fi
 # The meter on the RS-232C side; stopped when the program exits.
 socat PTY,link="$METER_PORT",raw,echo=0 EXEC:"$METER_DIR/meter $METER_FILE" &
 SOCAT_PID=$!
-trap 'kill $SOCAT_PID 2>/dev/null' EXIT INT TERM
+trap 'kill $SOCAT_PID 2>/dev/null' EXIT
+trap 'exit 130' INT TERM
 for i in 1 2 3 4 5 6 7 8 9 10; do
 	[ -e "$METER_PORT" ] && break
 	sleep 0.2
