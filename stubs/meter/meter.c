@@ -278,6 +278,8 @@ static void memory_record(int num, int ch, char *out, size_t outsz)
 		const struct rec *r = &recs[i];
 		if (r->kind != MEM || r->num != num || (ch && r->ch != ch))
 			continue;
+		if (r->mode < 0)
+			return error(out, outsz, atoi(r->f[0]));
 		snprintf(nums, sizeof nums, "%04d", num);
 		put(out, outsz, "RMS");
 		put(out, outsz, nums);
