@@ -70,6 +70,7 @@ namespace PHForm.Tests
                 ConnectionArchive.ConnectionMethodset(true, false, null);
                 socat.Kill();
                 socat.WaitForExit();
+                File.Delete(port);
             }
         }
 
