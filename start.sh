@@ -18,7 +18,7 @@ if [ ! -f "$EXE" ] || [ -n "$(find 001_Connection 002_Data 003_PHForm -newer "$E
 	dotnet build PHForm.sln
 fi
 
-# Printer: (CUPS setup goes here)
+stubs/printer.sh
 
 # The meter on the RS-232C side; stopped when the program exits.
 socat PTY,link="$METER_PORT",raw,echo=0 EXEC:"$METER_DIR/meter $METER_FILE" &
