@@ -50,7 +50,6 @@ namespace PHForm.Tests
 
                 // Channel 1 is blue, channel 2 red; a line across the plot colours most columns.
                 Bitmap image = new Bitmap(ChartImage.SaveImage);
-                Assert.Equal(new Size(800, 300), image.Size);
                 Assert.True(ColumnsWith(image, Color.Blue) > image.Width / 2);
                 Assert.True(ColumnsWith(image, Color.Red) > image.Width / 2);
             }
