@@ -157,6 +157,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             StringFormat leftAlign = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center };
             using (Pen grid = new Pen(Color.LightGray))
             {
+                float lastRight = float.MinValue;
                 for (int k = 0; xMin + k * xStep <= xMax + 1e-9; k++)
                 {
                     double x = xMin + k * xStep;
@@ -164,7 +165,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     g.DrawLine(grid, px, plot.Top, px, plot.Bottom);
                     int index = (int)Math.Round(x) - 1;
                     string label = index >= 0 && index < rows && labels[index] != "" ? labels[index] : x.ToString(CultureInfo.CurrentCulture);
-                    g.DrawString(label, font, Brushes.Black, px, plot.Bottom + 4, center);
+                    // A label that would overlap the one before it is left out.
+                    float half = g.MeasureString(label, font).Width / 2;
+                    if (px - half > lastRight)
+                    {
+                        g.DrawString(label, font, Brushes.Black, px, plot.Bottom + 4, center);
+                        lastRight = px + half;
+                    }
                 }
                 int decimals = Decimals(yStep);
                 foreach (double v in Ticks(yMin, yMax, yStep))
