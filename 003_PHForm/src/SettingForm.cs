@@ -239,8 +239,8 @@ namespace PHForm
                 AddLabel(grpMeas, Resources.MeasuringMode, 155, 15, 140);
                 chkCh1 = new CheckBox { Name = "chkCh1", Text = "CH1", Location = new Point(10, 40), Size = new Size(140, 24) };
                 chkCh2 = new CheckBox { Name = "chkCh2", Text = "CH2", Location = new Point(10, 68), Size = new Size(140, 24) };
-                cmbItem1 = new ComboBox { Name = "cmbItem1", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(155, 40), Size = new Size(130, 20) };
-                cmbItem2 = new ComboBox { Name = "cmbItem2", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(155, 68), Size = new Size(130, 20) };
+                cmbItem1 = new ComboBox { Name = "cmbItem1", FormattingEnabled = true, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(155, 40), Size = new Size(130, 20) };
+                cmbItem2 = new ComboBox { Name = "cmbItem2", FormattingEnabled = true, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(155, 68), Size = new Size(130, 20) };
                 cmbItem1.Format += (s, e) => e.Value = checkSetting.measModeitem((MeasMode)e.ListItem);
                 cmbItem2.Format += (s, e) => e.Value = checkSetting.measModeitem((MeasMode)e.ListItem);
                 AddLabel(grpMeas, Resources.MeasurementInterval, 10, 98, 140);
@@ -249,7 +249,7 @@ namespace PHForm
                 AddLabel(grpMeas, "sec", 240, 98, 40);
                 chkHold = new CheckBox { Name = "chkHold", Text = Resources.Hold, Location = new Point(10, 126), Size = new Size(140, 24) };
                 AddLabel(grpMeas, Resources.HoldType, 155, 126, 90);
-                cmbHold = new ComboBox { Name = "cmbHold", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(250, 126), Size = new Size(140, 20) };
+                cmbHold = new ComboBox { Name = "cmbHold", FormattingEnabled = true, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(250, 126), Size = new Size(140, 20) };
                 cmbHold.Items.AddRange(new object[] { 0, 1, 2, 3, 4, 5, 6 });
                 cmbHold.Format += (s, e) => e.Value = checkSetting.holdModeitem((int)e.ListItem);
                 grpMeas.Controls.AddRange(new Control[] { chkCh1, chkCh2, cmbItem1, cmbItem2, numInterval, chkHold, cmbHold });

@@ -115,6 +115,7 @@ namespace PHForm.Tests
             {
                 RsInterface.rsClose();
                 foreach (Process p in new[] { meterA, meterB }) { p.Kill(); p.WaitForExit(); }
+                File.Delete(portA); File.Delete(portB);   // killed socat leaves its link
             }
         }
 
