@@ -323,6 +323,9 @@ namespace PHForm.Common
             }
             // The preview uses the page settings of the printer chosen in the dialog.
             printDocument.DefaultPageSettings = printDialog.PrinterSettings.DefaultPageSettings;
+            // Mono's print dialog leaves its own PrintController on the document, which the
+            // preview would print through instead of drawing the page.
+            printDocument.PrintController = new StandardPrintController();
             printPreviewDialog.ShowDialog();
         }
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e) {

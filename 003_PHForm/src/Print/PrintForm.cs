@@ -35,8 +35,7 @@ namespace PHForm.Print
             InitializeComponent();
             iData1 = iList1;
             iData2 = iList2;
-            // Preview later replaces DefaultPageSettings with the chosen printer's defaults, so
-            // this landscape setting holds for PrintAct only.
+            // The page is laid out for landscape; Preview keeps it on the chosen printer's settings.
             printDocument1.DefaultPageSettings.Landscape = true;
             // This must follow InitializeComponent, which sets AutoZoom to false.
             printPreviewControl1.AutoZoom = true;
@@ -53,6 +52,10 @@ namespace PHForm.Print
                 return;
             }
             printDocument1.DefaultPageSettings = printDialog1.PrinterSettings.DefaultPageSettings;
+            printDocument1.DefaultPageSettings.Landscape = true;
+            // Mono's print dialog leaves its own PrintController on the document, which the
+            // preview would print through instead of drawing the page.
+            printDocument1.PrintController = new StandardPrintController();
             printPreviewDialog1.ShowDialog();
         }
 
