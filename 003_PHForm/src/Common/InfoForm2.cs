@@ -23,6 +23,8 @@ namespace PHForm.Common
         public InfoForm2()
         {
             InitializeComponent();
+            // Mono's TextBox brings its own edit menu, which hides ContextMenuStrip (the font item).
+            tbCH1infomation.ContextMenu = tbCH1MeasResult.ContextMenu = null;
         }
 
         public string[] PrintDataInfo

@@ -137,9 +137,9 @@ namespace PHForm.Common
             if (changeMode) {
                 // These loops go by memArc.Count and assume the grid has exactly that many rows.
                 for (int i = 0; i < PHForm.Mem.MemDataArchive.memArc.Count; i++) {
-                    datalistDisplay.BeginEdit(false);
-                    datalistDisplay[0, i].Value = true;
+                    // An edit still open on the current cell would write its old tick back (Mono).
                     datalistDisplay.EndEdit();
+                    datalistDisplay[0, i].Value = true;
                 }
             }
         }
@@ -187,13 +187,12 @@ namespace PHForm.Common
         private void SelectionMethod(string mode) {
             if (changeMode) {
                 for (int i = 0; i < PHForm.Mem.MemDataArchive.memArc.Count; i++) {
-                    datalistDisplay.BeginEdit(false);
+                    datalistDisplay.EndEdit();
                     // Column 2 holds the MeasToString text, so mode has to match that text
                     // exactly.
                     if ((string)datalistDisplay[2, i].Value == mode) {
                         datalistDisplay[0, i].Value = true;
                     }
-                    datalistDisplay.EndEdit();
                 }
             }
         }

@@ -335,9 +335,10 @@ namespace PHForm.Mem
                 progressBar1.PerformStep();
 
                 // The same dataCounter index is used for the archive and the grid row, so both
-                // stay aligned. It is incremented only after both have been written.
-                MemDataArchive.setMemdata(rcvData, dataCounter);
+                // stay aligned: a record whose row can't be made (the sender reports -47) never
+                // reaches the archive. It is incremented only after both have been written.
                 lform.FillGridmemorymode(rcvData, dataCounter);
+                MemDataArchive.setMemdata(rcvData, dataCounter);
                 dataCounter++;
             }
         }
