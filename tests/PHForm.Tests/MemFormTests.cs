@@ -75,12 +75,17 @@ namespace PHForm.Tests
             form?.Dispose();
         }
 
+        static void Meter(string text)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "mem-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(path, text);
+            Environment.SetEnvironmentVariable("METER_FILE", path);
+        }
+
         /// <summary>The meter answers from text; its identity is read as the settings dialog does; the screen opens.</summary>
         void Open(string meter)
         {
-            string path = Path.Combine(Path.GetTempPath(), "mem-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(path, meter);
-            Environment.SetEnvironmentVariable("METER_FILE", path);
+            Meter(meter);
             ConnectionArchive.ConnectionMethodset(true, false, null);
             Assert.Equal(0, setinfoConnection_usb.getSerialSeries_usb(true));
             form = new MemForm();
@@ -329,15 +334,22 @@ namespace PHForm.Tests
             Assert.Equal(new[] { 9f, 9f }, new[] { info.tbCH1infomation.Font.Size, info.tbCH1MeasResult.Font.Size });
         }
 
+        const string Good = "mem 1 1 pH 6.98 0 0 24.8 1.2 1 0 0 0 00 0001 2024-05-02T08:15:00\n";
+
+        /// <summary>After a download of three records: a meter without records, one that answers ER,
+        /// a record that doesn't parse (second or first: the archive keeps to the rows), no device read.</summary>
         [Theory]
-        [InlineData(HighSpec, -46, 0)]
-        [InlineData(HighSpec + "mem 1 1 pH 6.98 0 0 24.8 1.2 1 0 0 0 00 0001 2024-05-02T08:15:00\nmem 2 1 ER 3\n", 13, 1)]
-        [InlineData(HighSpec + "mem 1 1 pH 6.98 0 0 24.8 1.2 1 0 0 0 00 0001 2024-05-02T08:15:00\n" +
-            "mem 2 1 pH 7.00 0 0 24.8 1.2 1 0 0 0 00 0002 garbled\n", -47, 1)]
-        [InlineData(HighSpec, -41, 0)]
-        public void TransferErrorsShowTheirMessage(string meter, int error, int rows)
+        [InlineData("", -46, 3)]
+        [InlineData(Good + "mem 2 1 ER 3\n", 13, 1)]
+        [InlineData(Good + "mem 2 1 pH 7.00 0 0 24.8 1.2 1 0 0 0 00 0002 garbled\n", -47, 1)]
+        [InlineData("mem 1 1 pH 7.00 0 0 24.8 1.2 1 0 0 0 00 0002 garbled\n" + Good, -47, 0)]
+        [InlineData("", -41, 3)]
+        public void TransferErrorsShowTheirMessage(string records, int error, int rows)
         {
-            Open(meter);
+            Open(HighSpec + Records);
+            Transfer();
+            boxes.Clear();
+            Meter(HighSpec + records);
             if (error == -41) MachineArchive.MachineExplanationset(null, "", null, null, null);
             Transfer();
 

@@ -316,10 +316,11 @@ namespace PHForm.Mem
             }
 
             // The maximum is set on the first record. With Step = 1 the bar is full after ProgMax
-            // records and stays at the maximum after that.
+            // records and stays at the maximum after that. The archive is emptied with the grid.
             if (dataCounter == 0)
             {
                 progressBar1.Maximum = ProgMax;
+                MemDataArchive.memArc.Clear();
             }
 
             // With the list window closed there is nowhere to show rows, so the transfer is
