@@ -211,8 +211,7 @@ namespace PHForm.Tests
             Open(HighSpec + Records);
             Transfer();
             string csv = Path.GetTempFileName();
-            var dialog = Field<SaveFileDialog>(List, "saveFileDialog1");
-            dialog.FileName = csv;
+            Field<SaveFileDialog>(List, "saveFileDialog1").FileName = csv;
             Call(List, "saveFileDialog1_FileOk", new CancelEventArgs());
 
             string[] lines = File.ReadAllLines(csv);
@@ -223,6 +222,7 @@ namespace PHForm.Tests
             // A rule above and below the header, then one under each row.
             Assert.Equal(5, Rules(page));
         }
+
         [Fact]
         public void SaveDataAndOpenRestoreEveryRecord()
         {
