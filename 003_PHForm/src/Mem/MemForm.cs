@@ -316,10 +316,11 @@ namespace PHForm.Mem
             }
 
             // The maximum is set on the first record. With Step = 1 the bar is full after ProgMax
-            // records and stays at the maximum after that.
+            // records and stays at the maximum after that. The archive is emptied with the grid.
             if (dataCounter == 0)
             {
                 progressBar1.Maximum = ProgMax;
+                MemDataArchive.memArc.Clear();
             }
 
             // With the list window closed there is nowhere to show rows, so the transfer is
@@ -335,9 +336,10 @@ namespace PHForm.Mem
                 progressBar1.PerformStep();
 
                 // The same dataCounter index is used for the archive and the grid row, so both
-                // stay aligned. It is incremented only after both have been written.
-                MemDataArchive.setMemdata(rcvData, dataCounter);
+                // stay aligned: a record whose row can't be made (the sender reports -47) never
+                // reaches the archive. It is incremented only after both have been written.
                 lform.FillGridmemorymode(rcvData, dataCounter);
+                MemDataArchive.setMemdata(rcvData, dataCounter);
                 dataCounter++;
             }
         }
