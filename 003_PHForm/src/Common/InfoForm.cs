@@ -43,6 +43,8 @@ namespace PHForm.Common {
 
         public InfoForm() {
             InitializeComponent();
+            // Mono's TextBox shows its own edit menu ahead of the ContextMenuStrip; without it the font item shows.
+            foreach (Control box in tableLayoutPanel1.Controls) box.ContextMenu = null;
         }
         /// <summary>
         /// Retrieves the left aligned string of the specified length from the left.
