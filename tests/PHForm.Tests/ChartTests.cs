@@ -1,3 +1,4 @@
+using Data.Machine;
 using System.Drawing;
 using System.Windows.Forms;
 using PHForm.Common;
@@ -34,7 +35,10 @@ namespace PHForm.Tests
         [Fact]
         public void MeasuredChannelsReachThePrintImageAsLines()
         {
-            // As the measurement screen feeds a two-channel run (pH and conductivity) and draws it.
+            // As the measurement screen feeds a two-channel run (pH and conductivity) and draws it,
+            // with the graph settings' defaults (auto axes, lines).
+            GraphArchive.CH1YAuto = GraphArchive.CH2YAuto = true;
+            GraphArchive.GraphType = "0";
             GraphDataProcess.DataClear();
             for (int i = 0; i < 12; i++)
             {
