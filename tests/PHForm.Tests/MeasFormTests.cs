@@ -70,9 +70,7 @@ namespace PHForm.Tests
 
         static void Meter(string text)
         {
-            string path = Path.Combine(Path.GetTempPath(), "meter-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(path, text);
-            Environment.SetEnvironmentVariable("METER_FILE", path);
+            Environment.SetEnvironmentVariable("METER_FILE", MeterTests.WriteMeterFile(text));
         }
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
@@ -365,13 +363,9 @@ namespace PHForm.Tests
         public void MeterThatStopsAnsweringTimesOutAndEndsTheRun()
         {
             string port = "/dev/ttyS-meas-" + Process.GetCurrentProcess().Id;
-            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
-            var socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + port + ",raw,echo=0 \"EXEC:" + Path.Combine(dir.FullName,
-                "stubs", "meter", "meter") + " " + Environment.GetEnvironmentVariable("METER_FILE") + "\"") { UseShellExecute = false });
+            var socat = MeterTests.StartRsMeter(port, Environment.GetEnvironmentVariable("METER_FILE"));
             try
             {
-                Pump(() => File.Exists(port), 5000);
                 ConnectionArchive.ConnectionMethodset(false, true, port);
                 RsInterface.rsPortcomfirm(port);
                 Assert.Equal(0, RsInterface.rsOpen());

@@ -77,9 +77,7 @@ namespace PHForm.Tests
 
         static void Meter(string text)
         {
-            string path = Path.Combine(Path.GetTempPath(), "mem-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(path, text);
-            Environment.SetEnvironmentVariable("METER_FILE", path);
+            Environment.SetEnvironmentVariable("METER_FILE", MeterTests.WriteMeterFile(text));
         }
 
         /// <summary>The meter answers from text; its identity is read as the settings dialog does; the screen opens.</summary>

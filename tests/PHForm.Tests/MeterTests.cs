@@ -26,11 +26,21 @@ namespace PHForm.Tests
             throw new DirectoryNotFoundException("stubs/meter");
         }
 
-        static string WriteMeterFile(string text)
+        internal static string WriteMeterFile(string text)
         {
             string path = Path.Combine(Path.GetTempPath(), "meter-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(path, text);
             return path;
+        }
+
+        /// <summary>The meter on a pty linked at port (socat), answering from file.</summary>
+        internal static Process StartRsMeter(string port, string file)
+        {
+            var socat = Process.Start(new ProcessStartInfo("socat",
+                "PTY,link=" + port + ",raw,echo=0 \"EXEC:" + Path.Combine(MeterDir, "meter") + " " + file + "\"")
+                { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(port); i++) Thread.Sleep(100);
+            return socat;
         }
 
         [Fact]
@@ -49,12 +59,9 @@ namespace PHForm.Tests
         {
             string port = "/dev/ttyS-meter-" + Process.GetCurrentProcess().Id;
             string file = WriteMeterFile("model 36\nserial E71-7\nversion 0.9\n");
-            var socat = Process.Start(new ProcessStartInfo("socat",
-                "PTY,link=" + port + ",raw,echo=0 \"EXEC:" + Path.Combine(MeterDir, "meter") + " " + file + "\"")
-                { UseShellExecute = false });
+            var socat = StartRsMeter(port, file);
             try
             {
-                for (int i = 0; i < 50 && !File.Exists(port); i++) Thread.Sleep(100);
                 ConnectionArchive.ConnectionMethodset(false, true, port);
                 RsInterface.rsPortcomfirm(port);
                 Assert.True(RsInterface.rsOpen() == 0, "open " + port + " (LD_PRELOAD=stubs/meter/ptyioctl.so?)");

@@ -25,24 +25,9 @@ namespace PHForm.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        static string MeterFile(string text)
-        {
-            string path = Path.Combine(Path.GetTempPath(), "meter-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(path, text);
-            return path;
-        }
+        static string MeterFile(string text) { return MeterTests.WriteMeterFile(text); }
 
-        /// <summary>The meter on a pty linked at port (socat), answering from text.</summary>
-        static Process StartRsMeter(string port, string text)
-        {
-            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "meter"))) dir = dir.Parent;
-            string meter = Path.Combine(dir.FullName, "stubs", "meter", "meter");
-            var socat = Process.Start(new ProcessStartInfo("socat",
-                "PTY,link=" + port + ",raw,echo=0 \"EXEC:" + meter + " " + MeterFile(text) + "\"") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(port); i++) Thread.Sleep(100);
-            return socat;
-        }
+        static Process StartRsMeter(string port, string text) { return MeterTests.StartRsMeter(port, MeterFile(text)); }
 
         [Fact]
         public void ReadsTheMeterOverRsAndUsbAndOkStoresWhatLoadsAgain()
