@@ -381,9 +381,7 @@ namespace PHForm.Tests
             {
                 RsInterface.rsClose();
                 ConnectionArchive.ConnectionMethodset(true, false, null);
-                socat.Kill();
-                socat.WaitForExit();
-                File.Delete(port);
+                MeterTests.StopRsMeter(socat, port);
             }
         }
     }

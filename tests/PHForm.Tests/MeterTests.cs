@@ -43,6 +43,14 @@ namespace PHForm.Tests
             return socat;
         }
 
+        /// <summary>Stops the pty meter; a killed socat leaves its link behind.</summary>
+        internal static void StopRsMeter(Process socat, string port)
+        {
+            socat.Kill();
+            socat.WaitForExit();
+            File.Delete(port);
+        }
+
         [Fact]
         public void UsbIdentityComesFromTheInputFile()
         {
@@ -75,9 +83,7 @@ namespace PHForm.Tests
             {
                 RsInterface.rsClose();
                 ConnectionArchive.ConnectionMethodset(true, false, null);
-                socat.Kill();
-                socat.WaitForExit();
-                File.Delete(port);
+                StopRsMeter(socat, port);
             }
         }
 

@@ -99,8 +99,8 @@ namespace PHForm.Tests
             finally
             {
                 RsInterface.rsClose();
-                foreach (Process p in new[] { meterA, meterB }) { p.Kill(); p.WaitForExit(); }
-                File.Delete(portA); File.Delete(portB);   // killed socat leaves its link
+                MeterTests.StopRsMeter(meterA, portA);
+                MeterTests.StopRsMeter(meterB, portB);
             }
         }
 
