@@ -12,7 +12,7 @@ namespace PHForm
         /// <summary>
         /// アプリケーション実行ファイル格納フォルダ
         /// </summary>
-        private string bootFoler;
+        private string bootFoler = Application.StartupPath + "\\";
         /// <summary>
         /// 一般設定フォルダを設定
         /// </summary>

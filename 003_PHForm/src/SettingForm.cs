@@ -260,7 +260,7 @@ namespace PHForm
             // OK / キャンセル
             //
             Button btnOk = new Button { Name = "btnOk", Text = "OK", Location = new Point(240, bottom), Size = new Size(80, 28) };
-            Button btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(330, bottom), Size = new Size(80, 28) };
+            Button btnCancel = new Button { Name = "btnCancel", Text = "キャンセル", DialogResult = DialogResult.Cancel, Location = new Point(330, bottom), Size = new Size(80, 28) };
             btnOk.Click += btnOk_Click;
             Controls.AddRange(new Control[] { btnOk, btnCancel });
             //

@@ -111,13 +111,13 @@ namespace PHForm.Tests
             Assert.Equal((-1.0, 5.0), (min, max));
         }
 
-        // One row per case of the switch (models sharing a case take the same path). F75G is left
-        // out: its case is missing (known, the lead mends it).
+        // One row per case of the switch (models sharing a case take the same path).
         [Theory]
         [InlineData(Model.F72, true, true, false, "11110000000", "00000000000")]
         [InlineData(Model.F73, true, true, true, "11110000000", "11110000000")]
         [InlineData(Model.F74, true, true, true, "11110000000", "00001111000")]
         [InlineData(Model.F75, true, true, false, "11100000000", "00000000000")]
+        [InlineData(Model.F75G, true, true, false, "11100000000", "00000000000")]
         [InlineData(Model.DS72, true, false, true, "00000000000", "00001111000")]
         [InlineData(Model.F71, false, true, false, "11000000000", "00000000000")]
         [InlineData(Model.PH1300, false, true, false, "11010000000", "00000000000")]
@@ -185,7 +185,7 @@ namespace PHForm.Tests
         [Fact]
         public void MachineExplanationSetReadsDisplayNamesBackAndSetsSpec()
         {
-            foreach (Model m in All.Where(x => x != Model.F75G))
+            foreach (Model m in All)
             {
                 MachineArchive.HiLowSpec = !new ModelFunction(m).IsHighSpec;
                 MachineArchive.MachineExplanationset(m.DisplayName(), null, null, null, null);

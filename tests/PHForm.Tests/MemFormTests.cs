@@ -175,6 +175,24 @@ namespace PHForm.Tests
         }
 
         [Fact]
+        public void ClosingTheListThenTheScreenAfterATransferRaisesNothing()
+        {
+            var raised = new List<Exception>();
+            ThreadExceptionEventHandler record = (s, e) => raised.Add(e.Exception);
+            Application.ThreadException += record;
+            try
+            {
+                Open(HighSpec + Records);
+                Transfer();
+                List.Close();
+                form.Close();
+                Application.DoEvents();
+            }
+            finally { Application.ThreadException -= record; }
+            Assert.Empty(raised);
+        }
+
+        [Fact]
         public void SelectedRowShowsItsRecord()
         {
             Open(HighSpec + Records);

@@ -312,7 +312,9 @@ namespace PHForm.Common
         }
         private void ListForm_FormClosing(object sender, FormClosingEventArgs e) {
             // Closing the form clears the shared memory archive, so no other form still holds
-            // these readings.
+            // these readings, and its rows show nothing more (Mono enters a row again as the
+            // closing form leaves its MDI parent).
+            datalistDisplay.RowEnter -= datadisplay_RowEnter;
             PHForm.Mem.MemDataArchive.memArc.Clear();
             PHForm.Mem.MemDataArchive.clearData();
         }

@@ -213,7 +213,7 @@ namespace PHForm.Meas
             }
             else if (line.StartsWith("Item1"))
             {
-                // The item starts as Ph before being handed by reference to measitemSelect, which
+                // The item starts as PH before being handed by reference to measitemSelect, which
                 // may replace it.
                 item1 = MeasMode.PH;
                 string[] buf = line.Split('=');
