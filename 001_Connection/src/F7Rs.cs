@@ -20,7 +20,7 @@ namespace Connection
 
 		~F7Rs()
 		{
-			Dispose(true);
+			Dispose(false);
 		}
 
 		public void Dispose()
@@ -88,9 +88,9 @@ namespace Connection
 			}
 			catch
 			{
-				// If assigning PortName throws, PNum still takes the requested name, so PortNumber
-				// reports it.
-				PNum = portNum;
+				// If assigning PortName throws (the port is open), PNum keeps the port in use, so
+				// PortNumber reports it.
+				PNum = m_port.PortName;
 			}
 		}
 
@@ -276,15 +276,18 @@ namespace Connection
 
 			// Stale input is discarded under the receive lock and stale output under the send
 			// lock. This keeps a late reply to an earlier command from being read as the answer to
-			// this one.
-			lock ( m_rcvLock )
+			// this one. A closed port has no buffers, and Write then returns -33.
+			if ( m_port.IsOpen )
 			{
-				m_port.DiscardInBuffer();
-			}
+				lock ( m_rcvLock )
+				{
+					m_port.DiscardInBuffer();
+				}
 
-			lock ( m_sndLock )
-			{
-				m_port.DiscardOutBuffer();
+				lock ( m_sndLock )
+				{
+					m_port.DiscardOutBuffer();
+				}
 			}
 
 			retValue = Write(sndData);

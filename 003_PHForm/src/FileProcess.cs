@@ -235,6 +235,12 @@ namespace PHForm
                 tmp[0].name = MachineArchive.Name;
                 tmp[0].descri = MachineArchive.Description;
                 tmp[0].program = MachineArchive.ProgramNo;
+                // The lists take the entry too, so a second save in this session keeps it.
+                DeserializeData.de_model.Add(tmp[0].model);
+                DeserializeData.de_serial.Add(tmp[0].serial);
+                DeserializeData.de_name.Add(tmp[0].name);
+                DeserializeData.de_descri.Add(tmp[0].descri);
+                DeserializeData.de_Program.Add(tmp[0].program);
             }
             // The de_* lists are changed in place before serialization. After this call the
             // in-memory order matches the file.
@@ -703,13 +709,15 @@ namespace PHForm
                     // This also skips the blank line that the writer puts between sections.
                     retunValue = readFile.ReadLine();
                 }
-                // The reader is closed only on success. After an exception it stays open until it
-                // is collected.
                 readFile.Close();
             }
             catch
             {
-
+                // After an exception the reader is closed here.
+                if (readFile != null)
+                {
+                    readFile.Close();
+                }
             }
         }
 
@@ -862,7 +870,10 @@ namespace PHForm
             }
             catch
             {
-
+                if (readFile != null)
+                {
+                    readFile.Close();
+                }
             }
         }
 

@@ -140,11 +140,13 @@ namespace PHForm
                     if (exm.Message == "InvalidModelNumber.")
                     {
                         commErr = Constant.INVALID_POSITION;
+                        offlineCommand();
                         return commErr;
                     }
                     else if (exm.Message == "InvalidCommandHeadder.")
                     {
                         commErr = Constant.GARBLED_MESSAGE;
+                        offlineCommand();
                         return commErr;
                     }
                 }
@@ -180,6 +182,10 @@ namespace PHForm
                 {
                     return commErr;
                 }
+                if (commErr != 0)
+                {
+                    continue;
+                }
 
                 try
                 {
@@ -188,6 +194,7 @@ namespace PHForm
                 catch (ApplicationException)
                 {
                     commErr = Constant.GARBLED_MESSAGE;
+                    offlineCommand();
                     return commErr;
                 }
              }
@@ -224,6 +231,10 @@ namespace PHForm
                 {
                     return commErr;
                 }
+                if (commErr != 0)
+                {
+                    continue;
+                }
 
                 try
                 {
@@ -232,6 +243,7 @@ namespace PHForm
                 catch (ApplicationException)
                 {
                     commErr = Constant.GARBLED_MESSAGE;
+                    offlineCommand();
                     return commErr;
                 }
 

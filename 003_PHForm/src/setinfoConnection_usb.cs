@@ -136,11 +136,13 @@ namespace PHForm
                         if (exm.Message == "InvalidModelNumber.")
                         {
                             commErr = Constant.INVALID_POSITION;
+                            offlineCommand();
                             return commErr;
                         }
                         else if (exm.Message == "InvalidCommandHeadder.")
                         {
                             commErr = Constant.GARBLED_MESSAGE;
+                            offlineCommand();
                             return commErr;
                         }
                     }
@@ -192,6 +194,7 @@ namespace PHForm
                     if (i == (Constant.NUM_OF_RETRY_SHORT - 1))
                     {
                         commErr = Constant.GARBLED_MESSAGE;
+                        offlineCommand();
                         return commErr;
                     }
                     continue;
@@ -235,6 +238,10 @@ namespace PHForm
                 {
                     return commErr;
                 }
+                if (commErr != 0)
+                {
+                    continue;
+                }
 
                 try
                 {
@@ -243,6 +250,7 @@ namespace PHForm
                 catch (ApplicationException)
                 {
                     commErr = Constant.GARBLED_MESSAGE;
+                    offlineCommand();
                     return commErr;
                 }
 

@@ -56,7 +56,40 @@ namespace PHForm.Tests
                 Bitmap image = new Bitmap(ChartImage.SaveImage);
                 Assert.True(ColumnsWith(image, Color.Blue) > image.Width / 2);
                 Assert.True(ColumnsWith(image, Color.Red) > image.Width / 2);
+
+                // A range of one point (4..4) draws the points from the fourth on.
+                GraphArchive.XMinValue = GraphArchive.XMaxValue = 3;
+                gform.GraphDrawing(false);
+                Assert.Equal(9, ((System.Data.DataTable)gform.chart1.DataSource).Rows.Count);
             }
+        }
+
+        [Fact]
+        public void AutoAxisKeepsANegativeMinimumInside()
+        {
+            GraphArchive.CH1YAuto = true;
+            GraphDataProcess.DataClear();
+            GraphDataProcess.AddMeasResult1(Rmd("02", 0, -12.34));
+            GraphDataProcess.AddMeasResult1(Rmd("02", 1, -11.92));
+            GraphDataProcess.FinishMeasResult();
+            using (Form owner = new Form { Name = "MeasForm" })
+            using (GraphForm gform = new GraphForm(owner))
+            {
+                gform.GraphDrawing(true);
+                Assert.True(GraphArchive.CH1YMinValue <= -12.34, GraphArchive.CH1YMinValue.ToString());
+            }
+        }
+
+        [Fact]
+        public void UndatedMemoryRecordOfChannelTwoKeepsItsPlace()
+        {
+            // An RMS record (21 fields) whose date is blank ("    ").
+            GraphDataProcess.DataClear();
+            GraphDataProcess.AddMeasResult2("RMS,0001,0001,10,2,0,1,00,    ,  ,  ,  ,  ,  ,1.41,2,1,0,25.0,0,0");
+            GraphDataProcess.FinishMeasResult();
+            Assert.Equal(new[] { 1.41 }, GraphDataProcess.CH2Result);
+            Assert.Single(GraphDataProcess.CHDate);
+            Assert.Equal(new[] { "1" }, GraphDataProcess.InDexDate);
         }
     }
 }

@@ -158,6 +158,7 @@ namespace PHForm.Tests
             var info = Window<InfoForm>();
             Assert.Contains(":7.01", Child<TextBox>(info, "tbCH1MeasResult").Text);
             Assert.Contains("[4.01][171.0mV]", Child<TextBox>(info, "tbCH1Calibration").Text);
+            Assert.Contains("[4.01][6.86][", Child<TextBox>(info, "tbCH1Calibration").Text);   // sensitivity between the points
             Assert.Contains(":1.413 mS/cm", Child<TextBox>(info, "tbCH2MeasResult").Text);
             Assert.Contains("0.998", Child<TextBox>(info, "tbCH2Calibration").Text);
             Chart chart = Window<GraphForm>().chart1;
@@ -210,6 +211,7 @@ namespace PHForm.Tests
         {
             Run(2);
             Chart chart = Window<GraphForm>().chart1;
+            GraphArchive.XMinValue = GraphArchive.XMaxValue = 5;   // kept from a longer run
             onModal = f =>
             {
                 Child<CheckBox>(f, "cbAutoYCH1").Checked = false;
@@ -285,13 +287,16 @@ namespace PHForm.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Click("tsBtnTextSave");
-            SaveAs(Path.Combine(dir, "run.csv"));
+            SaveAs(Path.Combine(dir, "run.CSV"));
             Assert.Equal(new[] { "run_CH1.csv", "run_CH2.csv" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
             string[] ch1 = File.ReadAllLines(Path.Combine(dir, "run_CH1.csv"));
             Assert.Equal(new[] { Properties.Resources.InfoDisplayMeasMode + ",pH", Properties.Resources.InstrumentModel + ",F74" }, ch1.Skip(1).Take(2));
             Assert.Equal(new[] { "2024/05/01 09:30:00,7.05,\t,25.1", "2024/05/01 09:31:00,7.01,\t,25.0" }, ch1.Skip(6));
             Assert.Equal("2024/05/01 10:00:00,1.413,\tmS/cm,25.0", File.ReadAllLines(Path.Combine(dir, "run_CH2.csv")).Last());
             Assert.Empty(messages);
+
+            SaveAs(Path.Combine(dir, "run.txt"));   // no writer for it
+            Assert.Equal(new[] { Properties.Resources.FileSaveFailed }, messages);
         }
 
         [Fact]
@@ -300,12 +305,14 @@ namespace PHForm.Tests
             Run(2);
             Bitmap page = null;
             double k = 0;
+            bool landscape = false;
             onModal = f =>
             {
                 if (f is PrintPreviewDialog)
                 {
                     var controller = new PreviewPrintController();
                     PrintDocument doc = ((PrintPreviewDialog)f).Document;
+                    landscape = doc.DefaultPageSettings.Landscape;
                     doc.PrintController = controller;
                     doc.Print();
                     page = new Bitmap(controller.GetPreviewPageInfo().Single().Image);
@@ -316,6 +323,7 @@ namespace PHForm.Tests
             };
             Click("tsBtnPrint");
             Assert.NotNull(page);
+            Assert.True(landscape);
             // Page units are 1/100 inch: the chart at (150, 130), channel 1 text at x 70 and channel 2 at x 600 below it.
             Func<int, int, int, int, bool> inked = (x, y, w, h) => Enumerable.Range((int)(x * k), (int)(w * k)).Any(
                 px => Enumerable.Range((int)(y * k), (int)(h * k)).Any(py => page.GetPixel(px, py).GetBrightness() < 0.5));

@@ -245,7 +245,7 @@ namespace PHForm.Tests
             Open(HighSpec + Records);
             Transfer();
             string[] records = MemDataArchive.memArc.ToArray(), values = Column(3);
-            string bme = Path.ChangeExtension(Path.GetTempFileName(), "bme");
+            string bme = Path.ChangeExtension(Path.GetTempFileName(), "BME");   // any case
             Field<SaveFileDialog>(form, "saveFileDialog1").FileName = bme;
             Call(form, "saveFileDialog1_FileOk", new CancelEventArgs());
 
@@ -274,6 +274,10 @@ namespace PHForm.Tests
             Assert.Contains(Resources.InstrumentSerial + ",HS-1\r\n", text);
             Assert.Contains(",6.98", text);
             Assert.Empty(boxes.Skip(1));
+
+            Field<SaveFileDialog>(form, "saveFileDialog1").FileName = Path.ChangeExtension(csv, "txt");   // no writer for it
+            Call(form, "saveFileDialog1_FileOk", new CancelEventArgs());
+            Assert.Equal(new[] { Resources.FileSaveFailed }, boxes.Skip(1));
         }
 
         [Fact]

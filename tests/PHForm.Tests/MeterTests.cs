@@ -87,6 +87,36 @@ namespace PHForm.Tests
             }
         }
 
+        /// <summary>A serial reply that can't be read (the meter has none) ends in the offline command.</summary>
+        [Fact]
+        public void UnreadableSerialTakesTheMeterOffline()
+        {
+            MachineArchive.MachineExplanationset("F74", "old", null, null, null);
+            string file = WriteMeterFile("model 3\nversion 1.0\n"), reply = null;
+            Environment.SetEnvironmentVariable("METER_FILE", file);
+            Assert.Equal(Constant.GARBLED_MESSAGE, setinfoConnection_usb.getSerialSeries_usb(true));
+            UsbInterface.usbCommunicate("A,RS", ref reply);
+            Assert.StartsWith("ER", reply);   // in abnormal mode it would answer ARS
+
+            string port = "/dev/ttyS-serial-" + Process.GetCurrentProcess().Id;
+            var socat = StartRsMeter(port, file);
+            try
+            {
+                RsInterface.rsPortcomfirm(port);
+                Assert.Equal(0, RsInterface.rsOpen());
+                Assert.Equal(Constant.GARBLED_MESSAGE, setinfoConnection_rs.getSerialSeries_rs(true));
+                Assert.Equal(0, RsInterface.rsCommunicate("A,RS", ref reply));
+                Assert.StartsWith("ER", reply);
+                RsInterface.rsClose();
+                Assert.Equal(-33, RsInterface.rsCommunicate("A,RS", ref reply));   // closed port
+            }
+            finally
+            {
+                RsInterface.rsClose();
+                StopRsMeter(socat, port);
+            }
+        }
+
         /// <summary>
         /// A user-ID model answers ER,5 until the commands carry its ID: the program's blank ID
         /// gets through (the offline step toggles it in), another ID set on the meter reaches the

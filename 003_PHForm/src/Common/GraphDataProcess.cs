@@ -74,7 +74,7 @@ namespace PHForm.Common
                     _CH1reData.Add(Utils.TryParseDouble(data[13]));
                     _CH1reData_subUnit.Add(data[14]);
 
-                    _reDate1.Add((DateTime)Utils.StringToDate(data, 7));
+                    _reDate1.Add(CheckAndSetIndexDateTime(data, 7));
                     _IndexDate1.Add(Utils.StringToDate(data, 7).ToString());
                 }
                 else if (data.Length == 21)
@@ -147,7 +147,7 @@ namespace PHForm.Common
                 _CH2reData.Add(Utils.TryParseDouble(data[13]));
                 _CH2reData_subUnit.Add(data[14]);
 
-                _reDate2.Add((DateTime)Utils.StringToDate(data, 7));
+                _reDate2.Add(CheckAndSetIndexDateTime(data, 7));
                 _IndexDate2.Add(Utils.StringToDate(data, 7).ToString());
             }
             else if (data.Length == 21)
@@ -162,8 +162,16 @@ namespace PHForm.Common
                 _CH2reData.Add(Utils.TryParseDouble(data[14]));
                 _CH2reData_subUnit.Add(data[15]);
 
-                _reDate2.Add((DateTime)Utils.StringToDate(data, 8));
-                _IndexDate2.Add(Utils.StringToDate(data, 8).ToString());
+                _reDate2.Add((DateTime)CheckAndSetIndexDateTime(data, 8));
+
+                if (data[0] == "RMD")
+                {
+                    _IndexDate2.Add(Utils.StringToDate(data, 8).ToString());
+                }
+                else if (data[0] == "RMS")
+                {
+                    _IndexDate2.Add((_IndexDate2.Count() + 1).ToString());
+                }
             }
             else if (data.Length == 22)
             {
@@ -177,8 +185,16 @@ namespace PHForm.Common
                 _CH2reData.Add(Utils.TryParseDouble(data[15]));
                 _CH2reData_subUnit.Add(data[16]);
 
-                _reDate2.Add((DateTime)Utils.StringToDate(data, 9));
-                _IndexDate2.Add(Utils.StringToDate(data, 9).ToString());
+                _reDate2.Add((DateTime)CheckAndSetIndexDateTime(data, 9));
+
+                if (data[0] == "RMD")
+                {
+                    _IndexDate2.Add(Utils.StringToDate(data, 9).ToString());
+                }
+                else if (data[0] == "RMS")
+                {
+                    _IndexDate2.Add((_IndexDate2.Count() + 1).ToString());
+                }
             }
             }
             catch

@@ -245,9 +245,9 @@ namespace PHForm.Common
                 //데이터 조회시
                 if (myForm.Name == "FileForm")
                 {
-                    // When viewing files, the raw mode1 value is appended to the title with no
-                    // unit lookup.
-                    chartArea1.AxisY.Title = measName + GraphDataProcess.mode1;
+                    // When viewing files, the raw mode value of the drawn channel is appended to
+                    // the title with no unit lookup.
+                    chartArea1.AxisY.Title = measName + (ch == 1 ? GraphDataProcess.mode1 : GraphDataProcess.mode2);
                 }
                 else if (measName == "pH")
                 {
@@ -276,10 +276,10 @@ namespace PHForm.Common
                 if (count <= 1)
                 {
                     // An auto range (0..0 from GraphDrawing(true)) gives count 1, so every point
-                    // is shown. X then runs from 1 to InDexDate.Count, and the loops below read
-                    // that many entries starting at XMinValue.
-                    chartArea1.AxisX.Maximum = GraphDataProcess.InDexDate.Count;
-                    count = GraphDataProcess.InDexDate.Count;
+                    // is shown; a range of one point from XMinValue shows the points from there
+                    // on. The loops below read count entries starting at XMinValue.
+                    chartArea1.AxisX.Maximum = GraphDataProcess.InDexDate.Count - GraphArchive.XMinValue;
+                    count = GraphDataProcess.InDexDate.Count - GraphArchive.XMinValue;
                 }
                 else
                 {
@@ -670,9 +670,9 @@ namespace PHForm.Common
                 else if (precision == 5)
                 {
                     // Despite the names, off_set_count_max holds the lower bound and
-                    // off_set_count_min the upper one, both scaled by 10^4 and truncated toward
-                    // zero.
-                    int off_set_count_max = (int)(minValue * 10000);
+                    // off_set_count_min the upper one, both scaled by 10^4; the lower one is
+                    // rounded down and the upper one truncated toward zero.
+                    int off_set_count_max = (int)Math.Floor(minValue * 10000);
                     int off_set_count_min = (int)(maxValue * 10000);
                     // If truncation puts both bounds on the same unit, they are spread to a
                     // five-unit span: three up and two down.
@@ -717,7 +717,7 @@ namespace PHForm.Common
                 }
                 else if (precision == 4)
                 {
-                    int off_set_count_max = (int)(minValue * 1000);
+                    int off_set_count_max = (int)Math.Floor(minValue * 1000);
                     int off_set_count_min = (int)(maxValue * 1000);
                     if ((off_set_count_min - off_set_count_max) == 0)
                     {
@@ -752,7 +752,7 @@ namespace PHForm.Common
                 }
                 else if (precision == 3)
                 {
-                    int off_set_count_max = (int)(minValue * 100);
+                    int off_set_count_max = (int)Math.Floor(minValue * 100);
                     int off_set_count_min = (int)(maxValue * 100);
                     if ((off_set_count_min - off_set_count_max) == 0)
                     {
@@ -787,7 +787,7 @@ namespace PHForm.Common
                 }
                 else if (precision == 2)
                 {
-                    int off_set_count_max = (int)(minValue * 10);
+                    int off_set_count_max = (int)Math.Floor(minValue * 10);
                     int off_set_count_min = (int)(maxValue * 10);
                     if ((off_set_count_min - off_set_count_max) == 0)
                     {
@@ -822,7 +822,7 @@ namespace PHForm.Common
                 }
                 else if (precision == 1)
                 {
-                    int off_set_count_max = (int)(minValue * 1);
+                    int off_set_count_max = (int)Math.Floor(minValue * 1);
                     int off_set_count_min = (int)(maxValue * 1);
                     if ((off_set_count_min - off_set_count_max) == 0)
                     {

@@ -142,8 +142,11 @@ namespace PHForm.Common
         {
             // One bitmap serves both buttons; MakeTransparent without arguments makes its
             // bottom-left pixel colour transparent.
-            Bitmap backImg = new Bitmap(global::PHForm.Properties.Resources.ButtonCmb);
+            Bitmap buttonCmb = global::PHForm.Properties.Resources.ButtonCmb;
+            Bitmap backImg = new Bitmap(buttonCmb);
+            buttonCmb.Dispose();
             backImg.MakeTransparent();
+            Disposed += delegate { backImg.Dispose(); };
 
             btnColorSelect1.Image = backImg;
             btnColorSelect2.Image = backImg;
@@ -205,10 +208,10 @@ namespace PHForm.Common
             {
                 if (GraphDataProcess.CHDate.Count != 0)
                 {
-                    // Stored indexes must lie within the entries just added; a larger one throws
-                    // ArgumentOutOfRangeException.
-                    lbXaxisSta.SelectedIndex = Machine.GraphArchive.XMinValue;
-                    lbXaxisEnd.SelectedIndex = Machine.GraphArchive.XMaxValue;
+                    // A stored index beyond the entries just added (from a longer data set)
+                    // selects the last entry.
+                    lbXaxisSta.SelectedIndex = Math.Min(Machine.GraphArchive.XMinValue, lbXaxisSta.Items.Count - 1);
+                    lbXaxisEnd.SelectedIndex = Math.Min(Machine.GraphArchive.XMaxValue, lbXaxisEnd.Items.Count - 1);
                 }
             }
 

@@ -1068,7 +1068,7 @@ namespace PHForm.Common {
                     // lower point of the pair.
                     for (int i = 0; i < (calibData.CalibValues.Length - 1); i++)
                     {
-                        lineData = string.Format("[{0}][{1}mV][{2}%]\r\n",
+                        lineData = string.Format("[{0}][{1}][{2}%]\r\n",
                             calibData.CalibValues[i].CalibValue,
                             calibData.CalibValues[i + 1].CalibValue,
                             calibData.CalibValues[i].SensValue);

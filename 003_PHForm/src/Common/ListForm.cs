@@ -302,6 +302,7 @@ namespace PHForm.Common
         }
         /*印刷の前処理*/
         private void printData_Click(Object sender, EventArgs e) {
+            if (printFont != null) printFont.Dispose();
             printFont = new Font("MS UI Gothic", 9);//フォント設定
             // The font height is the height of every printed row.
             height = printFont.Height;
@@ -359,18 +360,18 @@ namespace PHForm.Common
                 while (rowPos < maxRows) {
                     // 罫　上線の引きます。
                     if (rowPos == -1||rowPos == 0 ||rowPos == maxRows - 1) {/*初期位置(上、下)は太い線を引く*/
-                        e.Graphics.DrawLine(new Pen(Brushes.Black, thickgisen), pos1, pos2);
+                        using (Pen pen = new Pen(Brushes.Black, thickgisen)) e.Graphics.DrawLine(pen, pos1, pos2);
                     } else {
-                        e.Graphics.DrawLine(new Pen(Brushes.Black, normalgisen), pos1, pos2);
+                        using (Pen pen = new Pen(Brushes.Black, normalgisen)) e.Graphics.DrawLine(pen, pos1, pos2);
                     }
                     //１行の印刷　セルの数＋１行分
                     for (int j = 0; j < datalistDisplay.ColumnCount + 1; j++) {
                         if (rowPos < maxRows - 1) {//
                             //罫線を引く
                             if (j == 0 || j == datalistDisplay.ColumnCount) {
-                                e.Graphics.DrawLine(new Pen(Brushes.Black, thickgisen), celp1, celp2);/*初期位置(左、右)は太い線を引く*/
+                                using (Pen pen = new Pen(Brushes.Black, thickgisen)) e.Graphics.DrawLine(pen, celp1, celp2);/*初期位置(左、右)は太い線を引く*/
                             } else {
-                                e.Graphics.DrawLine(new Pen(Brushes.Black, normalgisen), celp1, celp2);
+                                using (Pen pen = new Pen(Brushes.Black, normalgisen)) e.Graphics.DrawLine(pen, celp1, celp2);
                             }
                         }
                         /*-1(ヘッダー部分)とデータ印字範囲外は無視する*/
@@ -389,7 +390,7 @@ namespace PHForm.Common
                         else if (rowPos < datalistDisplay.Rows.Count && j < datalistDisplay.ColumnCount) {
                             //décalage left and bottom part
                             if (j == 0 &&
-                                rowPos < PHForm.Mem.MemDataArchive.memArc.Count) {
+                                (rowPos < PHForm.Mem.MemDataArchive.memArc.Count || !changeMode)) {
                                 e.Graphics.DrawString(String.Format("{0, 4}", (rowPos + 1)),
                                   printFont, Brushes.Black, celp1);
                             } else if (j == 3) {//décalage left part
@@ -416,7 +417,7 @@ namespace PHForm.Common
                     rowPos = rowPos + 1;
                     //最終行の印刷
                     if (pos1.Y > e.MarginBounds.Bottom) {
-                        e.Graphics.DrawLine(new Pen(Brushes.Black), pos1, pos2);
+                        using (Pen pen = new Pen(Brushes.Black)) e.Graphics.DrawLine(pen, pos1, pos2);
                         break;
                     }
                 }

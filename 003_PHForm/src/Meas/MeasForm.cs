@@ -497,7 +497,7 @@ namespace PHForm.Meas
             //65000件を超えたら表示フリーズするので、強制的にMEASを終了させる
             if (measCounter == 65000)
             {
-                measEnd(true);
+                measEnd(false);
                 int errCode = -45;
                 string msg = ErrorOutput.ErrCode(errCode);
                 MessageBox.Show(msg, Resources.ErrorInformation,
@@ -735,7 +735,9 @@ namespace PHForm.Meas
                 return;
             }
             catch
-            { }
+            {
+                MessageBox.Show(ErrorOutput.ErrCode(-49), Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
         }
 
         /// <summary>
@@ -766,7 +768,7 @@ namespace PHForm.Meas
                 }
 
                 //バイナリセーブ
-                if ((skeleton_File != "") && ((skeleton_File.Split('.')).Last() == "msd"))
+                if ((skeleton_File != "") && ((skeleton_File.Split('.')).Last().ToLower() == "msd"))
                 {
                     errComp = aFileProcess.BinarySave(
                         skeleton_File, DataArchive.CH1Data, DataArchive.CH2Data,
@@ -775,7 +777,7 @@ namespace PHForm.Meas
 
                 }
                 //テキストセーブ
-                else if ((skeleton_File != "") && ((skeleton_File.Split('.')).Last() == "csv"))
+                else if ((skeleton_File != "") && ((skeleton_File.Split('.')).Last().ToLower() == "csv"))
                 {
                     // One file is written per channel beside the chosen name, so "run.csv" gives
                     // "run_CH1.csv" and "run_CH2.csv".
@@ -795,17 +797,25 @@ namespace PHForm.Meas
 
                     }
 
-                    // Only selected channels are written, and errComp keeps the result of the last
-                    // channel written.
+                    // Only selected channels are written, and errComp keeps the first failure.
                     if (MeasconditionArchive.ch1Select)
                     {
                         errComp = WriteTempData.textDataSave_all(path1, DataArchive.CH1Data, "1");
                     }
                     if (MeasconditionArchive.ch2Select)
                     {
-                        errComp = WriteTempData.textDataSave_all(path2, DataArchive.CH2Data, "2");
+                        BinaryFile.FILERES errComp2 = WriteTempData.textDataSave_all(path2, DataArchive.CH2Data, "2");
+                        if (errComp == BinaryFile.FILERES.SUCCEEDED)
+                        {
+                            errComp = errComp2;
+                        }
                     }
 
+                }
+                // Any other extension writes nothing.
+                else
+                {
+                    errComp = BinaryFile.FILERES.FILE_SAVE_FAILED;
                 }
 
                 if (errComp == BinaryFile.FILERES.SUCCEEDED)

@@ -234,9 +234,8 @@ namespace PHForm.Meas
                     errOutput(errorCode);
                     return false;
                 }
-                // On RS-232C, the result of the series query is ignored, and errorCode keeps the
-                // value returned by rsOpen.
-                setinfoConnection_rs.getSerialSeries_rs(false);
+                // As on USB, a failed series query ends the start with its error.
+                errorCode = setinfoConnection_rs.getSerialSeries_rs(false);
             }
             else if (ConnectionArchive.UsbCon)
             {  /* 接続先がUSBの場合は、接続後データ送受信 */
@@ -700,12 +699,11 @@ namespace PHForm.Meas
             else if (!MachineArchive.HiLowSpec)
             {   /* BREAK送信(中断コマンド) */
                 reqCmd = MakeControl.BreakFollowRow((byte)1);
-                sendReceive(reqCmd, ref rcvBuff, 1);
+                err = sendReceive(reqCmd, ref rcvBuff, 1);
 
                 /* BREAK送信(追従終了コマンド) */
                 reqCmd = null;
-                // err is never assigned in this branch, so it stays 0 and the channel 2 follow-end
-                // command is always sent after channel 1.
+                // As on high-spec models, a timeout on channel 1 skips the channel 2 command.
                 if (err != -31)
                 {
                     reqCmd = MakeControl.BreakFollowRow((byte)2);

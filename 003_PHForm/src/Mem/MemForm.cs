@@ -467,7 +467,8 @@ namespace PHForm.Mem
 				FileProcess fileProc = new FileProcess();
 				String mFileName = saveFileDialog1.FileName;
 
-				var fileRes = BinaryFile.FILERES.SUCCEEDED;
+				// Only the two known extensions write a file; any other fails.
+				var fileRes = BinaryFile.FILERES.FILE_SAVE_FAILED;
 
 				if(mFileName == null)
 				{
@@ -476,9 +477,8 @@ namespace PHForm.Mem
 
 				if(mFileName != "")
 				{
-					// The writer is chosen by the text after the last dot, compared
-					// case-sensitively.
-					if(mFileName.Split('.').Last() == "csv")
+					// The writer is chosen by the text after the last dot, in any case.
+					if(mFileName.Split('.').Last().ToLower() == "csv")
 					{
 						fileRes = fileProc.textDataSave(mFileName, 1);
 					}
@@ -486,7 +486,7 @@ namespace PHForm.Mem
 
 				if(mFileName != "")
 				{
-					if (mFileName.Split('.').Last() == "bme")
+					if (mFileName.Split('.').Last().ToLower() == "bme")
 					{
 						fileRes = fileProc.FromMemModetoBinaryFile(mFileName);
 					}
@@ -563,7 +563,7 @@ namespace PHForm.Mem
 				return;
 			}
 
-            if (mFileName.EndsWith("bme"))
+            if (mFileName.EndsWith("bme", StringComparison.OrdinalIgnoreCase))
             {
                 if (lform.IsDisposed == true)
                 {

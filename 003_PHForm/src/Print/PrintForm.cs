@@ -70,6 +70,8 @@ namespace PHForm.Print
             // their own time.
             DateTime tNow = DateTime.Now;
             bool imgChk = true;
+            // One font serves every text on the page and is released when the page is done.
+            Font font = new Font(Resources.FontType, 9);
             //フォルダ種類
             FolderPath _pathInfo = new FolderPath();
             //フォルダバスの設定
@@ -101,6 +103,7 @@ namespace PHForm.Print
                 // 50).
                 logoImg = Image.FromFile(Path + "HOR_TALROLOR.bmp");
                 e.Graphics.DrawImage(logoImg, 90, 50, 190, 75);
+                logoImg.Dispose();
             }
             catch
             {}
@@ -115,6 +118,7 @@ namespace PHForm.Print
                 // This is drawn scaled into a 300 by 100 box at (700, 670), the lower right of a
                 // landscape page.
                 e.Graphics.DrawImage(OutBoxImg, 700, 670, 300, 100);
+                OutBoxImg.Dispose();
             }
             catch
             {}
@@ -141,11 +145,11 @@ namespace PHForm.Print
                         try
                         {
                             //CH1測定値表示
-                            e.Graphics.DrawString(iData1[0], new Font(Resources.FontType, 9), Brushes.Black, 70, print1);
+                            e.Graphics.DrawString(iData1[0], font, Brushes.Black, 70, print1);
                             //CH1払出表示
-                            e.Graphics.DrawString(iData1[1], new Font(Resources.FontType, 9), Brushes.Black, 70, print2);
+                            e.Graphics.DrawString(iData1[1], font, Brushes.Black, 70, print2);
                             //CH1温度表示
-                            e.Graphics.DrawString(iData1[2], new Font(Resources.FontType, 9), Brushes.Black, 300, print1);
+                            e.Graphics.DrawString(iData1[2], font, Brushes.Black, 300, print1);
                         }
                         catch
                         { }
@@ -154,11 +158,11 @@ namespace PHForm.Print
                         try
                         {
                             //CH2測定値表示
-                            e.Graphics.DrawString(iData2[0], new Font(Resources.FontType, 9), Brushes.Black, 600, print1);
+                            e.Graphics.DrawString(iData2[0], font, Brushes.Black, 600, print1);
                             //CH2払出表示
-                            e.Graphics.DrawString(iData2[1], new Font(Resources.FontType, 9), Brushes.Black, 600, print2);
+                            e.Graphics.DrawString(iData2[1], font, Brushes.Black, 600, print2);
                             //CH2温度表示
-                            e.Graphics.DrawString(iData2[2], new Font(Resources.FontType, 9), Brushes.Black, 830, print1);
+                            e.Graphics.DrawString(iData2[2], font, Brushes.Black, 830, print1);
                         }
                         catch
                         { }
@@ -169,11 +173,11 @@ namespace PHForm.Print
                         try
                         {
                             //CH2測定値表示
-                            e.Graphics.DrawString(iData2[0], new Font(Resources.FontType, 9), Brushes.Black, 70, print1);
+                            e.Graphics.DrawString(iData2[0], font, Brushes.Black, 70, print1);
                             //CH2払出表示
-                            e.Graphics.DrawString(iData2[1], new Font(Resources.FontType, 9), Brushes.Black, 70, print2);
+                            e.Graphics.DrawString(iData2[1], font, Brushes.Black, 70, print2);
                             //CH2温度表示
-                            e.Graphics.DrawString(iData2[2], new Font(Resources.FontType, 9), Brushes.Black, 300, print1);
+                            e.Graphics.DrawString(iData2[2], font, Brushes.Black, 300, print1);
                         }
                         catch
                         { }
@@ -188,11 +192,11 @@ namespace PHForm.Print
                         try
                         {                            
                             //CH1測定値表示
-                            e.Graphics.DrawString(iData1[0], new Font(Resources.FontType, 9), Brushes.Black, 70, 130);
+                            e.Graphics.DrawString(iData1[0], font, Brushes.Black, 70, 130);
                             //CH1払出表示
-                            e.Graphics.DrawString(iData1[1], new Font(Resources.FontType, 9), Brushes.Black, 70, 195);
+                            e.Graphics.DrawString(iData1[1], font, Brushes.Black, 70, 195);
                             //CH1温度表示
-                            e.Graphics.DrawString(iData1[2], new Font(Resources.FontType, 9), Brushes.Black, 300, 130);
+                            e.Graphics.DrawString(iData1[2], font, Brushes.Black, 300, 130);
                         }
                         catch
                         { }
@@ -201,11 +205,11 @@ namespace PHForm.Print
                         try
                         {
                             //CH2測定値表示
-                            e.Graphics.DrawString(iData2[0], new Font(Resources.FontType, 9), Brushes.Black, 600, 130);
+                            e.Graphics.DrawString(iData2[0], font, Brushes.Black, 600, 130);
                             //CH2払出表示
-                            e.Graphics.DrawString(iData2[1], new Font(Resources.FontType, 9), Brushes.Black, 600, 195);
+                            e.Graphics.DrawString(iData2[1], font, Brushes.Black, 600, 195);
                             //CH2温度表示
-                            e.Graphics.DrawString(iData2[2], new Font(Resources.FontType, 9), Brushes.Black, 830, 130);
+                            e.Graphics.DrawString(iData2[2], font, Brushes.Black, 830, 130);
                         }
                         catch
                         { }
@@ -216,11 +220,11 @@ namespace PHForm.Print
                         try
                         {
                             //CH2測定値表示
-                            e.Graphics.DrawString(iData2[0], new Font(Resources.FontType, 9), Brushes.Black, 70, 130);
+                            e.Graphics.DrawString(iData2[0], font, Brushes.Black, 70, 130);
                             //CH2払出表示
-                            e.Graphics.DrawString(iData2[1], new Font(Resources.FontType, 9), Brushes.Black, 70, 195);
+                            e.Graphics.DrawString(iData2[1], font, Brushes.Black, 70, 195);
                             //CH2温度表示
-                            e.Graphics.DrawString(iData2[2], new Font(Resources.FontType, 9), Brushes.Black, 300, 130);
+                            e.Graphics.DrawString(iData2[2], font, Brushes.Black, 300, 130);
                         }
                         catch
                         { }
@@ -230,7 +234,8 @@ namespace PHForm.Print
 #endregion
 
             //印刷する日時
-            e.Graphics.DrawString(tNow.ToString(), new Font(Resources.FontType, 9), Brushes.Black, 850, 40);
+            e.Graphics.DrawString(tNow.ToString(), font, Brushes.Black, 850, 40);
+            font.Dispose();
             // The report is always a single page.
             e.HasMorePages = false;
         }
