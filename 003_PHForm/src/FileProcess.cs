@@ -709,11 +709,14 @@ namespace PHForm
                     // This also skips the blank line that the writer puts between sections.
                     retunValue = readFile.ReadLine();
                 }
-                readFile.Close();
             }
             catch
             {
-                // After an exception the reader is closed here.
+
+            }
+            finally
+            {
+                // The reader is closed after an exception too.
                 if (readFile != null)
                 {
                     readFile.Close();
@@ -866,9 +869,12 @@ namespace PHForm
                     }
                     retunValue = readFile.ReadLine();
                 }
-                readFile.Close();
             }
             catch
+            {
+
+            }
+            finally
             {
                 if (readFile != null)
                 {
