@@ -94,10 +94,9 @@ namespace Connection
 			}
 		}
 
-		public String[] portNumber()
+		public String[] GetPortNames()
 		{
-			String[] portnameLists = SerialPort.GetPortNames();
-			return portnameLists;
+			return SerialPort.GetPortNames();
 		}
 
 		private static SerialPort GetInitializedPort()
@@ -129,8 +128,7 @@ namespace Connection
 			// [戻り値]・BOOL型 : SerialPortのポート名に存在していればTRUE
 			String[] portNames = SerialPort.GetPortNames();
 			// IndexOf gives -1 when the name is absent, and the match is exact and case-sensitive.
-			Boolean result = (0 <= Array.IndexOf<String>(portNames, portName));
-			return result;
+			return (0 <= Array.IndexOf<String>(portNames, portName));
 		}
 
 		/// <summary>
@@ -272,7 +270,6 @@ namespace Connection
 		public int Communicate(String sndData, ref String rcvData)
 		{
 			int retValue;
-			int result;
 
 			// Stale input is discarded under the receive lock and stale output under the send
 			// lock. This keeps a late reply to an earlier command from being read as the answer to
@@ -293,8 +290,7 @@ namespace Connection
 			retValue = Write(sndData);
 			if ( retValue == 0 )
 			{
-				result = Read(out rcvData);
-				return result;
+				return Read(out rcvData);
 			}
 			else
 			{

@@ -76,9 +76,7 @@ namespace Connection
 
 		public virtual uint Close()
 		{
-			uint ret;
-			ret = CloseUSB();
-			return ret;
+			return CloseUSB();
 		}
 
 		public virtual int isEnable(bool bFlag)
@@ -214,24 +212,23 @@ namespace Connection
 				return -21;
 			}
 
-			int result = Write(sndData);
-			if ( result == 0 )
+			int writeResult = Write(sndData);
+			if ( writeResult == 0 )
 			{
-				int result1 = Read(ref rcvData);
+				int readResult = Read(ref rcvData);
 
 				// Every CR LF is removed, not only the trailing one.
 				rcvData = rcvData.Replace("\r\n", "");
 
 				Close();
 
-				return result1;
+				return readResult;
 			}
 			else
 			{
 				rcvData = "";
-				rcvData = rcvData.Replace("\r\n", "");
 				Close();
-				return result;
+				return writeResult;
 			}
 		}
 	}

@@ -28,7 +28,7 @@ namespace PHForm
         //初期値のポートNo取得
         public static string[] rsPortnumber()         //工程1
         {
-            string[] setPortNum = rsInter.portNumber();
+            string[] setPortNum = rsInter.GetPortNames();
 
             return setPortNum;
 
