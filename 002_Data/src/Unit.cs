@@ -228,28 +228,26 @@ namespace Data
         /// </summary>
         public static string[] calibFillUnit(string[] units)
         {
-            string[] result = units;
-
-            string bigUnit = " ";
+            string firstUnit = " ";
 
             foreach (var unit in units)
             {
                 if (!string.IsNullOrWhiteSpace(unit))
                 {
-                    bigUnit = unit;
+                    firstUnit = unit;
                     break;
                 }
             }
-            if (!string.IsNullOrWhiteSpace(bigUnit))
+            if (!string.IsNullOrWhiteSpace(firstUnit))
             {
                 for (int i = 0; i < units.Count(); i++)
                 {
                     if (string.IsNullOrWhiteSpace(units[i]))
-                        units[i] = bigUnit;
+                        units[i] = firstUnit;
                 }
             }
 
-            return result;
+            return units;
         }
 
         /// <summary>

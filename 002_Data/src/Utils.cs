@@ -50,9 +50,7 @@ namespace Data
         {
             // Writes the same six comma-separated fields that StringToDate reads back, for example
             // "2020,01,05,09,07,03".
-            string result = date.ToString("yyyy,MM,dd,HH,mm,ss");
-            
-            return result;
+            return date.ToString("yyyy,MM,dd,HH,mm,ss");
                 
         }
 

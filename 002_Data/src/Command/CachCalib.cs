@@ -131,9 +131,8 @@ namespace Data.Command {
 				elePotent0 = cmds[pos + 2];
 				repValue0 = cmds[pos + 3];
 			}
-			CalibPH returnValue = new CalibPH(command, opeName, channelNum, calibPoint, calibResult, tempComp, asymPotent, inspPreUse, calibDate, calibValues,
+			return new CalibPH(command, opeName, channelNum, calibPoint, calibResult, tempComp, asymPotent, inspPreUse, calibDate, calibValues,
 				calibValue0, tempValue0, elePotent0, repValue0);
-			return returnValue;
 		}
 
 		public string RawData { get { return this.rawData; } }
@@ -293,11 +292,11 @@ namespace Data.Command {
 
 			CalibIonValue[] calibValues = new CalibIonValue[calibPoint];
 			int basePos = 13 + pos;
-			int cnvA = 0;
-			// cnvA is 0 on the first pass and is set to the record width only inside the loop, so
+			int pointWidth = 0;
+			// pointWidth is 0 on the first pass and is set to the record width only inside the loop, so
 			// the first point always reads from basePos and later points step by 6 or 5.
 			for(int i = 0; i < calibPoint; i++) {
-				int cur = basePos + i * cnvA;
+				int cur = basePos + i * pointWidth;
 				string calibConc = cmds[cur];
 				string subUnit = cmds[cur + 1];
 				string tempValue = null;
@@ -310,12 +309,12 @@ namespace Data.Command {
 					tempValue = cmds[cur + 3];
 					elePotent = cmds[cur + 4];
 					sensValue = cmds[cur + 5];
-					cnvA = 6;
+					pointWidth = 6;
 				} else if(pos == 1) {
 					tempValue = cmds[cur + 2];
 					elePotent = cmds[cur + 3];
 					sensValue = cmds[cur + 4];
-					cnvA = 5;
+					pointWidth = 5;
 				}
 				calibValues[i] = new CalibIonValue(calibConc, subUnit, mainUnit, tempValue, elePotent, sensValue);
 			}
@@ -327,22 +326,21 @@ namespace Data.Command {
 				if(pos == 2) {
 					// The trailing set keeps the per-point field width and skips the unit fields,
 					// so its temperature and potential sit at the same offsets as in a point.
-					pos = basePos + calibPoint * cnvA;
+					pos = basePos + calibPoint * pointWidth;
 					calibValue0 = cmds[pos];
 					tempValue0 = cmds[pos + 3];
 					elePotent0 = cmds[pos + 4];
 					repValue0 = cmds[pos + 5];
 				} else if(pos == 1) {
-					pos = basePos + calibPoint * cnvA;
+					pos = basePos + calibPoint * pointWidth;
 					calibValue0 = cmds[pos];
 					tempValue0 = cmds[pos + 2];
 					elePotent0 = cmds[pos + 3];
 					repValue0 = cmds[pos + 4];
 				}
 			}
-			CalibIon returnValue = new CalibIon(command, opeName, channelNum, ionSpec, calibPoint, eleStatus, tempComp, asymPotent, inspPreUse, calibDate, calibValues,
+			return new CalibIon(command, opeName, channelNum, ionSpec, calibPoint, eleStatus, tempComp, asymPotent, inspPreUse, calibDate, calibValues,
 				calibValue0, tempValue0, elePotent0, repValue0);
-			return returnValue;
 		}
 
 		public string RawData { get { return this.rawData; } }

@@ -98,22 +98,22 @@ namespace Data.Command {
 		/// <param name="subunit">[0][1][2]:unit ±（m または μ）</param>
 		public static string StartCalibIon(byte channel, decimal value, SubUnit subunit) {
 			if(0.0m <= value && value <= 999.0m) {
-				int ppp = 4;
+				int fieldWidth = 4;
 				// The value is cut to at most four characters with a trailing dot removed, then
 				// right-aligned to four, e.g. 123.45 becomes " 123" and 1.2345 becomes "1.23".
 				string strValue = value.ToString();
-				if(ppp < strValue.Length) {
-					strValue = strValue.Substring(0, ppp).TrimEnd(new char[] { '.' });
+				if(fieldWidth < strValue.Length) {
+					strValue = strValue.Substring(0, fieldWidth).TrimEnd(new char[] { '.' });
 				}
-				strValue = strValue.PadLeft(ppp);
-				string u;
+				strValue = strValue.PadLeft(fieldWidth);
+				string unitCode;
 				switch(subunit) {
-					case SubUnit.None: u = "0"; break;
-					case SubUnit.Mili: u = "1"; break;
-					case SubUnit.Micro: u = "2"; break;
+					case SubUnit.None: unitCode = "0"; break;
+					case SubUnit.Mili: unitCode = "1"; break;
+					case SubUnit.Micro: unitCode = "2"; break;
 					default: return "";
 				}
-				string[] data = new string[] { "C", "CI", channel.ToString("D1"), strValue, u };
+				string[] data = new string[] { "C", "CI", channel.ToString("D1"), strValue, unitCode };
 				return string.Join(",", data);
 			}
 			return "";
@@ -129,34 +129,34 @@ namespace Data.Command {
 			// five, e.g. 12.3 becomes " 12.3".
 			if(subunit == SubUnit.Micro && (0.0m <= value && value <= 999.9m)) {
 				string strValue = value.ToString("F1").PadLeft(5);
-				string u;
+				string unitCode;
 				switch(subunit) {
-					case SubUnit.None: u = "0"; break;
-					case SubUnit.Mili: u = "1"; break;
-					case SubUnit.Micro: u = "2"; break;
+					case SubUnit.None: unitCode = "0"; break;
+					case SubUnit.Mili: unitCode = "1"; break;
+					case SubUnit.Micro: unitCode = "2"; break;
 					default: return "";
 				}
-				string[] data = new string[] { "C", "CD", strValue, u };
+				string[] data = new string[] { "C", "CD", strValue, unitCode };
 				return string.Join(",", data);
 			}
 			// In milli or no unit the limit is 199.9 and the value is cut to five characters
 			// instead of rounded, e.g. 12.345 becomes "12.34".
 			if(subunit == SubUnit.Mili || subunit == SubUnit.None) {
 				if(0.0m <= value && value <= 199.9m) {
-					int ppp = 5;
+					int fieldWidth = 5;
 					string strValue = value.ToString();
-					if(ppp < strValue.Length) {
-						strValue = strValue.Substring(0, ppp).TrimEnd(new char[] { '.' });
+					if(fieldWidth < strValue.Length) {
+						strValue = strValue.Substring(0, fieldWidth).TrimEnd(new char[] { '.' });
 					}
-					strValue = strValue.PadLeft(ppp);
-					string u;
+					strValue = strValue.PadLeft(fieldWidth);
+					string unitCode;
 					switch(subunit) {
-						case SubUnit.None: u = "0"; break;
-						case SubUnit.Mili: u = "1"; break;
-						case SubUnit.Micro: u = "2"; break;
+						case SubUnit.None: unitCode = "0"; break;
+						case SubUnit.Mili: unitCode = "1"; break;
+						case SubUnit.Micro: unitCode = "2"; break;
 						default: return "";
 					}
-					string[] data = new string[] { "C", "CD", strValue, u };
+					string[] data = new string[] { "C", "CD", strValue, unitCode };
 					return string.Join(",", data);
 				}
 			}
@@ -171,12 +171,12 @@ namespace Data.Command {
 		public static string StartCalibSali(decimal value) {
 			// No range check is made here; the value is cut to five characters and right-aligned,
 			// e.g. 3.14159 becomes "3.141".
-			int ppp = 5;
+			int fieldWidth = 5;
 			string strValue = value.ToString();
-			if(ppp < strValue.Length) {
-				strValue = strValue.Substring(0, ppp).TrimEnd(new char[] { '.' });
+			if(fieldWidth < strValue.Length) {
+				strValue = strValue.Substring(0, fieldWidth).TrimEnd(new char[] { '.' });
 			}
-			strValue = strValue.PadLeft(ppp);
+			strValue = strValue.PadLeft(fieldWidth);
 			string[] data = new string[] { "C", "CS", strValue };
 			return string.Join(",", data);
 		}

@@ -60,7 +60,6 @@ namespace Data.Command
             // the value fields run offset+12 to offset+18. So offset+19 fields are needed: an RMD
             // reply with an operator needs 2+19 = 21 fields. A shorter reply throws
             // IndexOutOfRangeException.
-            ModelFunction function = new ModelFunction(model);
 
             //StringをParseして、要素のリストにする
             string[] commands = command.Split(',');
@@ -141,10 +140,8 @@ namespace Data.Command
             string elePotent = commands[offset+17];
             string errStatus = commands[offset+18];
 
-            MeasResult result = new MeasResult(command, memNum, opeName, idNum, measElm, chNum , mechStatus,
+            return new MeasResult(command, memNum, opeName, idNum, measElm, chNum , mechStatus,
 				holdStatus, ionSpec, calibDate, measDate, measValue, subUnit, mainUnit, tempComp, tempValue, elePotent, errStatus);
-
-            return result;
         }
 
         public string RawData { get { return rawData; } }

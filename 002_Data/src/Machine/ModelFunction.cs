@@ -370,7 +370,7 @@ namespace Data.Machine
         {
             // The G models plus every LAQUA and LAQUAact model. IsMultipleCondCalib returns this
             // result directly, so editing this list changes both answers.
-            bool isMultipleCondCalib = false;
+            bool isApacType = false;
 
             switch (model)
             {
@@ -390,11 +390,11 @@ namespace Data.Machine
                 case Model.DO120:
                 case Model.PC110:
                 case Model.EC120:
-                    isMultipleCondCalib = true;
+                    isApacType = true;
                     break;
             }
 
-            return isMultipleCondCalib;
+            return isApacType;
         }
 
         /// <summary>

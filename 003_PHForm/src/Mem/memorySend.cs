@@ -146,7 +146,7 @@ namespace PHForm.Mem
 
             try
             {
-                memoNum = ResReqOther.GetAlmData(rcvBuff);
+                memoNum = ResReqOther.GetMemCnt(rcvBuff);
             }
             catch
             {
