@@ -56,40 +56,40 @@ namespace PHForm
             }
         }
 
-        private FolderPath chFoler = new FolderPath();
+        private FolderPath folderPath = new FolderPath();
 
         /// <summary>
         /// SaveMachineInfomation
         /// </summary>
         public void MachineSetFileSave()
         {
-            string sValue = this.chFoler.MachineSetFoler();
+            string filePath = this.folderPath.MachineInfoFile();
             machineSerial[] tmp;
 
             int fileNum = DeserializeData.de_serial.Count;
-            bool checkFileNum = false;
-            int fileDuplication = 0;
+            bool listFull = false;
+            int newSerial = 0;
 
             // Five or more saved entries means the list is full. Saving then keeps the newest
             // five, with the current instrument placed first.
             if (fileNum >= 5)
             {
-                checkFileNum = true;
+                listFull = true;
             }
             else
             {
-                checkFileNum = false;
+                listFull = false;
             }
 
             for (int i = 0; i < fileNum; i++)
             {
                 if (MachineArchive.SerialNum != DeserializeData.de_serial[i])
                 {
-                    fileDuplication = 1;
+                    newSerial = 1;
                 }
                 else if (MachineArchive.SerialNum == DeserializeData.de_serial[i])
                 {
-                    fileDuplication = 0;
+                    newSerial = 0;
                     break;
                 }
             }
@@ -97,7 +97,7 @@ namespace PHForm
             // This branch handles a new serial when the list is full. The entry is inserted at the
             // front and index 5 is removed, so the list stays at five entries in most-recent-first
             // order. With exactly five entries, the old index 4 moves to 5 and is dropped.
-            if (checkFileNum && fileDuplication == 1)
+            if (listFull && newSerial == 1)
             {
                 // The array is sized to fileNum, but the copy loop below always writes five
                 // entries. A fileNum above five gives trailing null elements in the serialized
@@ -134,7 +134,7 @@ namespace PHForm
                     tmp[i].program = DeserializeData.de_Program[i];
                 }
             }
-            else if (checkFileNum && fileDuplication == 0)
+            else if (listFull && newSerial == 0)
             {
                 // This branch handles a known serial when the list is full. The matching entry is
                 // removed from all five parallel lists and then reinserted at index 0. Every list
@@ -170,12 +170,12 @@ namespace PHForm
                     tmp[i].program = DeserializeData.de_Program[i];
                 }
             }
-            else if (!checkFileNum && fileDuplication == 1)
+            else if (!listFull && newSerial == 1)
             {
                 // This branch handles a new serial while fewer than five are saved. The list grows
                 // by one, so with three saved entries the file ends up with four, and the newest
                 // is first.
-                tmp = new machineSerial[fileNum + fileDuplication];
+                tmp = new machineSerial[fileNum + newSerial];
                 DeserializeData.de_model.Insert(0, MachineArchive.Model.DisplayName());
                 DeserializeData.de_serial.Insert(0, MachineArchive.SerialNum);
                 DeserializeData.de_name.Insert(0, MachineArchive.Name);
@@ -192,7 +192,7 @@ namespace PHForm
                     tmp[i].program = DeserializeData.de_Program[i];
                 }
             }
-            else if (!checkFileNum && fileDuplication == 0 && fileNum != 0)
+            else if (!listFull && newSerial == 0 && fileNum != 0)
             {
                 tmp = new machineSerial[fileNum];
                 for (int i = 0; i < fileNum; i++)
@@ -246,7 +246,7 @@ namespace PHForm
             // in-memory order matches the file.
             XmlSerializer sr = new XmlSerializer(typeof(machineSerial[]));
             // FileMode.Create truncates the file, so it always holds only the list built above.
-            using (System.IO.FileStream f = new System.IO.FileStream(sValue, System.IO.FileMode.Create))
+            using (System.IO.FileStream f = new System.IO.FileStream(filePath, System.IO.FileMode.Create))
             {
                 sr.Serialize(f, tmp);
                 f.Close();
@@ -258,14 +258,14 @@ namespace PHForm
         /// </summary>
         public void LoadMachineData()
         {
-            string sValue = this.chFoler.MachineSetFoler();
+            string filePath = this.folderPath.MachineInfoFile();
 
             //指定したXMLファイルからデータを読み込む
             try
             {
                 XmlSerializer sr = new XmlSerializer(typeof(machineSerial[]));
                 machineSerial[] serial;
-                using (FileStream f = new FileStream(sValue, FileMode.Open))
+                using (FileStream f = new FileStream(filePath, FileMode.Open))
                 {
                     serial = (machineSerial[])sr.Deserialize(f);
                     f.Close();
@@ -303,12 +303,12 @@ namespace PHForm
             ConInfoSerial serial = new ConInfoSerial();
             try
             {
-                string sValue = chFoler.ConSetFolder();
+                string filePath = folderPath.ConInfoFile();
                 XmlSerializer sr = new XmlSerializer(typeof(ConInfoSerial));
 
-                if (File.Exists(sValue))
+                if (File.Exists(filePath))
                 {
-                    using (FileStream f = new FileStream(sValue, FileMode.Open))
+                    using (FileStream f = new FileStream(filePath, FileMode.Open))
                     {
 
                         serial = (ConInfoSerial)sr.Deserialize(f);
@@ -343,9 +343,9 @@ namespace PHForm
             try
             {
 
-                string sValue = chFoler.ConSetFolder();
+                string filePath = folderPath.ConInfoFile();
                 XmlSerializer sr = new XmlSerializer(typeof(ConInfoSerial));
-                using (System.IO.FileStream f = new System.IO.FileStream(sValue, System.IO.FileMode.Create))
+                using (System.IO.FileStream f = new System.IO.FileStream(filePath, System.IO.FileMode.Create))
                 {
                     sr.Serialize(f, tmp);
                     f.Close();
@@ -425,16 +425,15 @@ namespace PHForm
                     }
                     else
                     {
-                        result = BinaryFile.FILERES.FILE_SETING_FAILE;
-                        return result;
+                        return BinaryFile.FILERES.FILE_SETING_FAILE;
                     }
 
                     //指定文字列書込
                     saveFile.Write(Properties.Resources.Channel + "," + ch + "\r\n");
                     saveFile.Write(Properties.Resources.InfoDisplayMeasMode + "," + chMode + "\r\n");
                     saveFile.Write(Properties.Resources.InstrumentModel + "," + GraphDataProcess.Model.ToString() + "\r\n");
-                    // The tab after the comma is likely meant to make spreadsheet programs treat
-                    // the serial as text rather than a number. The shown code does not say so.
+                    // The tab after the comma makes spreadsheet programs treat the serial as text
+                    // rather than a number.
                     saveFile.Write(Properties.Resources.InstrumentSerial + ",\t" + GraphDataProcess.SerialNum + "\r\n");
                     saveFile.Write("\r\n");
                     saveFile.Write(Properties.Resources.InfoDisplayDateTime + ","+ Properties.Resources.MeasurementValue + "," +
@@ -523,8 +522,7 @@ namespace PHForm
                 }
                 else
                 {
-                    result = BinaryFile.FILERES.FILE_SETING_FAILE;
-                    return result;
+                    return BinaryFile.FILERES.FILE_SETING_FAILE;
                 }
 
                 //指定文字列書込み
@@ -606,13 +604,9 @@ namespace PHForm
         {
             FolderPath folderPath = new FolderPath();
 
-           string tmpPath;
-
             // Builds a name such as "20240101120000tmp_CH1.csv". The timestamp has one-second
             // resolution, so two calls for the same channel within one second give the same path.
-            tmpPath = folderPath.TempDataFolder() + "\\" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "tmp_CH" + ch.ToString() + ".csv";
-
-            return tmpPath;
+            return folderPath.TempDataFolder() + "\\" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "tmp_CH" + ch.ToString() + ".csv";
         }
 
         /// <summary>
@@ -633,81 +627,81 @@ namespace PHForm
             /// <summary>
             /// 設定保存データの呼込
             /// </summary>
-        public void HoldData()
+        public void SettingDataLoad()
         {
-            string sValue = chFoler.SettingFoler();
+            string filePath = folderPath.MeasInfoFile();
 
             try
             {
-                readFile = new StreamReader(sValue, Encoding.Default);
-                string retunValue = readFile.ReadLine();
-                while (retunValue != null)
+                readFile = new StreamReader(filePath, Encoding.Default);
+                string line = readFile.ReadLine();
+                while (line != null)
                 {
-                    if (retunValue == "[Meas]")
+                    if (line == "[Meas]")
                     {
-                        retunValue = readFile.ReadLine();
+                        line = readFile.ReadLine();
                         // A section header on the last line makes ReadLine return null, and
                         // StartsWith then throws. The catch swallows it and loading stops there.
-                        if (retunValue.StartsWith("Channel1"))
+                        if (line.StartsWith("Channel1"))
                         {
                             // The value is the text after the last '='. bool.Parse throws on
                             // anything other than True or False, and that ends all further
                             // loading.
-                            MeasconditionArchive.ch1Select = bool.Parse((retunValue.Split('=')).Last());
+                            MeasconditionArchive.ch1Select = bool.Parse((line.Split('=')).Last());
                         }
-                        retunValue = readFile.ReadLine();
-                        if (retunValue.StartsWith("Channel2"))
+                        line = readFile.ReadLine();
+                        if (line.StartsWith("Channel2"))
                         {
-                            MeasconditionArchive.ch2Select = bool.Parse((retunValue.Split('=')).Last());
+                            MeasconditionArchive.ch2Select = bool.Parse((line.Split('=')).Last());
                         }
                     }
-                    else if (retunValue == "[MeasItem]")
+                    else if (line == "[MeasItem]")
                     {
-                        retunValue = readFile.ReadLine();
-                        if (retunValue.StartsWith("Item1"))
+                        line = readFile.ReadLine();
+                        if (line.StartsWith("Item1"))
                         {
                             // pH is the starting value handed to measitemSelect.
                             MeasMode item1 = MeasMode.PH;
-                            checkSetting.measitemSelect((retunValue.Split('=')).Last(), ref item1);
+                            checkSetting.measitemSelect((line.Split('=')).Last(), ref item1);
                             MeasconditionArchive.item1Select = item1;
                         }
-                        retunValue = readFile.ReadLine();
-                        if (retunValue.StartsWith("Item2"))
+                        line = readFile.ReadLine();
+                        if (line.StartsWith("Item2"))
                         {
                             MeasMode item2 = MeasMode.PH;
-                            checkSetting.measitemSelect((retunValue.Split('=')).Last(), ref item2);
+                            checkSetting.measitemSelect((line.Split('=')).Last(), ref item2);
                             MeasconditionArchive.item2Select = item2;
                         }
                     }
-                    else if (retunValue == "[Hold]")
+                    else if (line == "[Hold]")
                     {
-                        retunValue = readFile.ReadLine();
+                        line = readFile.ReadLine();
 
                         // Up to three lines are read in any order. Interval, HoldCheck and Way are
                         // each matched by prefix.
                         for (int i = 0; i < 3; i++)
                         {
-                            if (retunValue == null)
+                            if (line == null)
                             {
                                 break;
                             }
-                            else if (retunValue.StartsWith("Interval"))
+                            else if (line.StartsWith("Interval"))
                             {
-                                MeasconditionArchive.IntervalSet = int.Parse((retunValue.Split('=')).Last());
+                                MeasconditionArchive.IntervalSet = int.Parse((line.Split('=')).Last());
                             }
-                            else if (retunValue.StartsWith("HoldCheck"))
+                            else if (line.StartsWith("HoldCheck"))
                             {
-                                MeasconditionArchive.checkHold = bool.Parse((retunValue.Split('=')).Last());
+                                MeasconditionArchive.checkHold = bool.Parse((line.Split('=')).Last());
                             }
-                            else if (retunValue.StartsWith("Way"))
+                            else if (line.StartsWith("Way"))
                             {
-                                MeasconditionArchive.HoldSet = int.Parse((retunValue.Split('=')).Last());
+                                MeasconditionArchive.HoldSet = int.Parse((line.Split('=')).Last());
                             }
-                            retunValue = readFile.ReadLine();
+                            line = readFile.ReadLine();
                         }
                     }
                     // This also skips the blank line that the writer puts between sections.
-                    retunValue = readFile.ReadLine();
+                    line = readFile.ReadLine();
                 }
             }
             catch
@@ -730,9 +724,9 @@ namespace PHForm
         /// </summary>
         public void SettingDataSave()
         {
-            string sValue = chFoler.SettingFoler();
+            string filePath = folderPath.MeasInfoFile();
 
-            saveFile = new StreamWriter(sValue, false, Encoding.Default);
+            saveFile = new StreamWriter(filePath, false, Encoding.Default);
             saveFile.WriteLine("[Meas]");
             saveFile.WriteLine("Channel1="+MeasconditionArchive.ch1Select.ToString());
             saveFile.WriteLine("Channel2="+MeasconditionArchive.ch2Select.ToString());
@@ -753,10 +747,10 @@ namespace PHForm
         /// </summary>
         public void GraphDataSave()
         {
-            string sValue = chFoler.GraphSettingFoler();
+            string filePath = folderPath.GraphInfoFile();
 
             //保存処理
-            saveFile = new StreamWriter(sValue,false,Encoding.Default);
+            saveFile = new StreamWriter(filePath,false,Encoding.Default);
             saveFile.WriteLine("[GraphColor]");
             // Fewer than three stored components means the default 244,244,244 is written.
             if (GraphArchive.BackColor.Count >= 3)
@@ -799,75 +793,75 @@ namespace PHForm
         /// </summary>
         public void GraphDataLoad()
         {
-            string sValue = chFoler.GraphSettingFoler();
+            string filePath = folderPath.GraphInfoFile();
 
             //読込み処理
             try
             {
-                readFile = new StreamReader(sValue, Encoding.Default);
-                string retunValue = readFile.ReadLine();
-                while (retunValue != null)
+                readFile = new StreamReader(filePath, Encoding.Default);
+                string line = readFile.ReadLine();
+                while (line != null)
                 {
-                    if (retunValue == "[GraphColor]")
+                    if (line == "[GraphColor]")
                     {
-                        retunValue = readFile.ReadLine();
+                        line = readFile.ReadLine();
                         // Six lines cover the R, G and B values for the two colours. A seventh key
                         // in this section would be read by the outer loop instead.
                         for (int i = 0; i < 6; i++)
                         {
-                            if (retunValue == null)
+                            if (line == null)
                             {
                                 break;
                             }
-                            else if (retunValue.StartsWith("AreaColorR"))
+                            else if (line.StartsWith("AreaColorR"))
                             {
-                                GraphArchive.BackColor.Add(int.Parse((retunValue.Split('=')).Last()));
+                                GraphArchive.BackColor.Add(int.Parse((line.Split('=')).Last()));
                             }
-                            else if (retunValue.StartsWith("AreaColorG"))
+                            else if (line.StartsWith("AreaColorG"))
                             {
-                                GraphArchive.BackColor.Add(int.Parse((retunValue.Split('=')).Last()));
+                                GraphArchive.BackColor.Add(int.Parse((line.Split('=')).Last()));
                             }
-                            else if (retunValue.StartsWith("AreaColorB"))
+                            else if (line.StartsWith("AreaColorB"))
                             {
-                                GraphArchive.BackColor.Add(int.Parse((retunValue.Split('=')).Last()));
+                                GraphArchive.BackColor.Add(int.Parse((line.Split('=')).Last()));
                             }
-                            else if (retunValue.StartsWith("AroundColorR"))
+                            else if (line.StartsWith("AroundColorR"))
                             {
-                                GraphArchive.AroundColor.Add(int.Parse((retunValue.Split('=')).Last()));
+                                GraphArchive.AroundColor.Add(int.Parse((line.Split('=')).Last()));
                             }
-                            else if (retunValue.StartsWith("AroundColorG"))
+                            else if (line.StartsWith("AroundColorG"))
                             {
-                                GraphArchive.AroundColor.Add(int.Parse((retunValue.Split('=')).Last()));
+                                GraphArchive.AroundColor.Add(int.Parse((line.Split('=')).Last()));
                             }
-                            else if (retunValue.StartsWith("AroundColorB"))
+                            else if (line.StartsWith("AroundColorB"))
                             {
-                                GraphArchive.AroundColor.Add(int.Parse((retunValue.Split('=')).Last()));
+                                GraphArchive.AroundColor.Add(int.Parse((line.Split('=')).Last()));
                             }
-                            retunValue = readFile.ReadLine();
+                            line = readFile.ReadLine();
                         }
                     }
-                    else if (retunValue == "[Time]")
+                    else if (line == "[Time]")
                     {
-                        retunValue = readFile.ReadLine();
-                        if (retunValue.StartsWith("TimeStyle"))
+                        line = readFile.ReadLine();
+                        if (line.StartsWith("TimeStyle"))
                         {
-                            GraphArchive.TimeSelect = (retunValue.Split('=')).Last();
+                            GraphArchive.TimeSelect = (line.Split('=')).Last();
                         }
                     }
-                    else if (retunValue == "[GraphStyle]")
+                    else if (line == "[GraphStyle]")
                     {
-                        retunValue = readFile.ReadLine();
-                        if (retunValue.StartsWith("Style"))
+                        line = readFile.ReadLine();
+                        if (line.StartsWith("Style"))
                         {
-                            GraphArchive.GraphType = (retunValue.Split('=')).Last();
+                            GraphArchive.GraphType = (line.Split('=')).Last();
                         }
-                        retunValue = readFile.ReadLine();
-                        if (retunValue.StartsWith("LineType"))
+                        line = readFile.ReadLine();
+                        if (line.StartsWith("LineType"))
                         {
-                            GraphArchive.LineType = (retunValue.Split('=')).Last();
+                            GraphArchive.LineType = (line.Split('=')).Last();
                         }
                     }
-                    retunValue = readFile.ReadLine();
+                    line = readFile.ReadLine();
                 }
             }
             catch
@@ -886,9 +880,9 @@ namespace PHForm
         /// <summary>
         /// バイナリファイルに保存
         /// </summary>
-        /// <param name="p">保存先</param>
+        /// <param name="path">保存先</param>
         /// <param name="ch1Data">データ</param>
-        public BinaryFile.FILERES BinarySave(string p, List<string> ch1Data, List<string> ch2Data, string cal1, string cal2)
+        public BinaryFile.FILERES BinarySave(string path, List<string> ch1Data, List<string> ch2Data, string cal1, string cal2)
         {
             //書込みデータ保存
             BinaryFile.RawData.Clear();
@@ -986,22 +980,22 @@ namespace PHForm
 
             BinaryFile binData = new BinaryFile();
 
-            return binData.WriteBinaryData(p);
+            return binData.WriteBinaryData(path);
         }
 
         /// <summary>
         /// ファイルにバイナリを文字列型で保存
         /// </summary>
-        public BinaryFile.FILERES BinDataSaveToFileMode(string p, List<string> RawData)
+        public BinaryFile.FILERES BinDataSaveToFileMode(string path, List<string> records)
         {
             //書込みデータ保存
             BinaryFile.RawData.Clear();
 
-            for (int i = 0; i < RawData.Count; ++i)
+            for (int i = 0; i < records.Count; ++i)
             {
                 string calibInfo = null;
                 // MeasDate is cast to DateTime further down, so a record with no date throws.
-                MeasResult measData = MeasResult.CreateInstance(MachineArchive.Model, RawData[i]);
+                MeasResult measData = MeasResult.CreateInstance(MachineArchive.Model, records[i]);
 
                 string measMode = checkSetting.MeasToString(measData.MeasElm);
 
@@ -1070,20 +1064,20 @@ namespace PHForm
                 else if (measMode == "ORP")
                 {
                     ModelFunction modalSpec = new ModelFunction(MachineArchive.Model);
-                    string[] icResult = PHForm.Mem.MemDataArchive.OrpArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
+                    string[] calibFields = PHForm.Mem.MemDataArchive.OrpArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
 
                     // The length check only ensures at least six fields. Indexes 12 and 13 are
                     // also read later, so a shorter record throws.
-                    if (icResult.Length >= 6)
+                    if (calibFields.Length >= 6)
                     {
-                        dateTime = MakeCalibDateTimeString(icResult, 6, "\",");
+                        dateTime = MakeCalibDateTimeString(calibFields, 6, "\",");
 
                         // ORP calibration columns are added only for high-spec models. Otherwise
                         // the line ends after the measurement fields.
                         if (modalSpec.IsHighSpec == true)
                         {
-                            calibInfo = calibInfo + ",\"" + dateTime + "," + checkSetting.ElectrodeState(icResult[4])
-                                + "," + icResult[1] + "," + icResult[12] + ",," + icResult[13] + "," + checkSetting.tempSet(icResult[5]);
+                            calibInfo = calibInfo + ",\"" + dateTime + "," + checkSetting.ElectrodeState(calibFields[4])
+                                + "," + calibFields[1] + "," + calibFields[12] + ",," + calibFields[13] + "," + checkSetting.tempSet(calibFields[5]);
                         }
                     }
                 }
@@ -1123,52 +1117,52 @@ namespace PHForm
                 else if (measMode == "COND")
                 {
                     //COND
-                    string[] icResult = PHForm.Mem.MemDataArchive.CondArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
+                    string[] calibFields = PHForm.Mem.MemDataArchive.CondArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
 
 
-                    if (icResult.Length >= 6)
+                    if (calibFields.Length >= 6)
                     {
-                        dateTime = MakeCalibDateTimeString(icResult, 6, "\",");
+                        dateTime = MakeCalibDateTimeString(calibFields, 6, "\",");
 
                         // Index 14 is read as well, so this needs at least 15 fields even though
                         // the check is only for six.
-                        calibInfo = calibInfo + ",\"" +dateTime+ "," + checkSetting.ElectrodeState(icResult[4])
-                         + "," + icResult[1] + "," + Data.Unit.unitSet("10", icResult[14], "0") + "," + icResult[12] + "," + icResult[13] + ",,," + checkSetting.tempSet(icResult[5]);
+                        calibInfo = calibInfo + ",\"" +dateTime+ "," + checkSetting.ElectrodeState(calibFields[4])
+                         + "," + calibFields[1] + "," + Data.Unit.unitSet("10", calibFields[14], "0") + "," + calibFields[12] + "," + calibFields[13] + ",,," + checkSetting.tempSet(calibFields[5]);
                     }
                 }
                 else if (measMode == Properties.Resources.SALINITY)
                 {
                     //塩分濃度
-                    string[] icResult = PHForm.Mem.MemDataArchive.CondArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
+                    string[] calibFields = PHForm.Mem.MemDataArchive.CondArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
 
                     // A salinity record carries both the conductivity calibration and the salinity
                     // calibration of the same channel. Both archives must have an entry for that
                     // channel.
                     string[] saltResult = PHForm.Mem.MemDataArchive.SaltArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
 
-                    if (icResult.Length >= 6 && saltResult.Length >= 6)
+                    if (calibFields.Length >= 6 && saltResult.Length >= 6)
                     {
-                        dateTime = MakeCalibDateTimeString(icResult, 6, "\",");
+                        dateTime = MakeCalibDateTimeString(calibFields, 6, "\",");
 
-                        calibInfo = calibInfo + ",\"" + dateTime + "," + checkSetting.ElectrodeState(icResult[4])
-                            + "," + icResult[1] + "," + Data.Unit.unitSet("10", icResult[14], "0") + "," + icResult[12] + "," + icResult[13] + ",,," + checkSetting.tempSet(icResult[5]);
+                        calibInfo = calibInfo + ",\"" + dateTime + "," + checkSetting.ElectrodeState(calibFields[4])
+                            + "," + calibFields[1] + "," + Data.Unit.unitSet("10", calibFields[14], "0") + "," + calibFields[12] + "," + calibFields[13] + ",,," + checkSetting.tempSet(calibFields[5]);
 
                         dateTime = MakeCalibDateTimeString(saltResult, 6, "\",");
 
-                        calibInfo = calibInfo + ",\"" + dateTime + ",," + saltResult[1] + ",PPT," + saltResult[12] + ",,," + icResult[13];
+                        calibInfo = calibInfo + ",\"" + dateTime + ",," + saltResult[1] + ",PPT," + saltResult[12] + ",,," + calibFields[13];
                     }
                 }
                 else if (measMode == "DO")
                 {
                     //DO
-                    string[] icResult = PHForm.Mem.MemDataArchive.DOArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
+                    string[] calibFields = PHForm.Mem.MemDataArchive.DOArc[int.Parse(measData.ChannelNum.ToString()) - 1].Split(',');
 
-                    if (icResult.Length >= 6)
+                    if (calibFields.Length >= 6)
                     {
-                        dateTime = MakeCalibDateTimeString(icResult, 6, "\",");
+                        dateTime = MakeCalibDateTimeString(calibFields, 6, "\",");
 
                         // Index 16 is read, so this needs at least 17 fields.
-                        calibInfo = calibInfo + ",\"" + dateTime + ",," + icResult[1] + ",mg/L," + icResult[13] + ",,," + icResult[16];
+                        calibInfo = calibInfo + ",\"" + dateTime + ",," + calibFields[1] + ",mg/L," + calibFields[13] + ",,," + calibFields[16];
                     }
                 }
 
@@ -1178,7 +1172,7 @@ namespace PHForm
 
             BinaryFile binData = new BinaryFile();
 
-            return binData.WriteBinaryData(p);
+            return binData.WriteBinaryData(path);
         }
 
         /// <summary>
@@ -1190,7 +1184,6 @@ namespace PHForm
         {
             string date = "";
             string time = "";
-            string dateTimeString;
 
 
             DateTime? buff = Utils.StringToDate(input, index);
@@ -1200,26 +1193,16 @@ namespace PHForm
                 //校正日時トリガ読み出し
                 DateTime dateTime = Utils.StringToDate(input, index).Value;
 
-                date = dateTime.ToLongDateString().ToString();
-                time = dateTime.ToLongTimeString().ToString();
+                date = dateTime.ToLongDateString();
+                time = dateTime.ToLongTimeString();
             }
 
-            dateTimeString = date + connecter + time;
-
-            return dateTimeString;
+            return date + connecter + time;
         }
 
         private string MakeCalibDateTimeStringFromDateTime(DateTime input, string connecter)
         {
-            string date = "";
-            string time = "";
-
-            date = input.ToLongDateString().ToString();
-            time = input.ToLongTimeString().ToString();
-
-            string dateTimeString = date + connecter + time;
-
-            return dateTimeString;
+            return input.ToLongDateString() + connecter + input.ToLongTimeString();
         }
 
 
@@ -1227,7 +1210,7 @@ namespace PHForm
         /// Writes the [Spec] marker, the spec value and a caption, followed by every stored memory
         /// record in order.
         /// </summary>
-        public BinaryFile.FILERES FromMemModetoBinaryFile(string p)
+        public BinaryFile.FILERES FromMemModetoBinaryFile(string path)
         {
             //書込みデータ保存
             BinaryFile.RawData.Clear();
@@ -1242,15 +1225,15 @@ namespace PHForm
 
             BinaryFile binData = new BinaryFile();
 
-            return binData.WriteBinaryData(p);
+            return binData.WriteBinaryData(path);
         }
 
 
-        public void testfile(string p,List<string> data)
+        public void testfile(string path,List<string> data)
         {
 
             //ファイル名を指定して開く（上書き保存）
-            saveFile = new StreamWriter(p, false, Encoding.Default);
+            saveFile = new StreamWriter(path, false, Encoding.Default);
 
             for(int i =0;i<data.Count;++i)
             {
@@ -1264,7 +1247,7 @@ namespace PHForm
         /// Writes a numbered CSV with numbering starting at 1. Rows without a date get an empty
         /// date column. Any error is swallowed and reported only as FILE_SAVE_FAILED.
         /// </summary>
-        public BinaryFile.FILERES ToTextFileSaveFromFileandMemMode(string p)
+        public BinaryFile.FILERES ToTextFileSaveFromFileandMemMode(string path)
         {
             BinaryFile.FILERES result = BinaryFile.FILERES.FILE_SAVE_FAILED;
 
@@ -1272,7 +1255,7 @@ namespace PHForm
             try
             {
 
-                saveFile = new StreamWriter(p, false, Encoding.Default);
+                saveFile = new StreamWriter(path, false, Encoding.Default);
 
                 saveFile.WriteLine("No.,"+Properties.Resources.Date+"," + Properties.Resources.MeasurmentParameter +"," + Properties.Resources.MeasResult + "," + 
                     Properties.Resources.Unit + "," +Properties.Resources.Temperature + "," + Properties.Resources.SampleName);

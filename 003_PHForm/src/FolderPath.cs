@@ -16,19 +16,18 @@ namespace PHForm
         /// <summary>
         /// 一般設定フォルダを設定
         /// </summary>
-        private string setFile = (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\F-7x\\");
+        private string settingFolder = (Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\F-7x\\");
 
         /// <summary>
         /// 機種設定情報格納フォルダ(F-70:HQ-40D)
         /// </summary>
         /// <returns></returns>
-        public string MachineSetFoler()
+        public string MachineInfoFile()
         {
             // Failures to create the folder are swallowed. The file path is returned even when the
             // folder does not exist, so callers must cope with a missing folder when they read or
             // write.
-            string folderName = setFile + "\\Machine";       //containing folder
-            string systemFolder = string.Empty;
+            string folderName = settingFolder + "\\Machine";       //containing folder
             if (!Directory.Exists(folderName))
             {
                 try
@@ -37,20 +36,16 @@ namespace PHForm
                 }
                 catch { }
             }
-            // The returned value is a file path inside the folder, not the folder itself, although
-            // the method name says folder.
-            systemFolder = folderName + "\\MachineInfo.xml";
-            return systemFolder;
+            return folderName + "\\MachineInfo.xml";
         }
 
         /// <summary>
         /// 測定設定情報格納フォルダ(測定設定)
         /// </summary>
         /// <returns></returns>
-        public string SettingFoler()
+        public string MeasInfoFile()
         {
-            string folderName = setFile + "\\Meas";       //containing folder
-            string systemFolder = string.Empty;
+            string folderName = settingFolder + "\\Meas";       //containing folder
             if (!Directory.Exists(folderName))
             {
                 try
@@ -59,20 +54,18 @@ namespace PHForm
                 }
                 catch { }
             }
-            systemFolder = folderName + "\\MeasInfo.ini";
-            return systemFolder;
+            return folderName + "\\MeasInfo.ini";
         }
 
         /// <summary>
         /// 通信設定情報格納フォルダ(F-70,HQ-440D)
         /// </summary>
         /// <returns></returns>
-        public string ConSetFolder()
+        public string ConInfoFile()
         {
-            // This uses the same Meas folder as SettingFoler. Only the file name differs, so both
+            // This uses the same Meas folder as MeasInfoFile. Only the file name differs, so both
             // files live side by side.
-            string folderName = setFile + "\\Meas";
-            string systemFolder = string.Empty;
+            string folderName = settingFolder + "\\Meas";
 
             if (!Directory.Exists(folderName))
             {
@@ -82,18 +75,16 @@ namespace PHForm
                 }
                 catch { }
             }
-            systemFolder = folderName + "\\ConInfo.xml";
-            return systemFolder;
+            return folderName + "\\ConInfo.xml";
         }
 
         /// <summary>
         /// グラフ・詳細設定情報格納フォルダ(F-70)
         /// </summary>
         /// <returns></returns>
-        public string GraphSettingFoler()
+        public string GraphInfoFile()
         {
-            string folderName = setFile + "\\Graph";       //containing folder
-            string systemFolder = string.Empty;
+            string folderName = settingFolder + "\\Graph";       //containing folder
             if (!Directory.Exists(folderName))
             {
                 try
@@ -102,8 +93,7 @@ namespace PHForm
                 }
                 catch { }
             }
-            systemFolder = folderName + "\\GraphInfo.ini";
-            return systemFolder;
+            return folderName + "\\GraphInfo.ini";
         }
 
         /// <summary>
@@ -133,9 +123,9 @@ namespace PHForm
         /// <returns></returns>
         public string TempDataFolder()
         {
-            // No separator is added here because setFile already ends with a backslash. The
+            // No separator is added here because settingFolder already ends with a backslash. The
             // returned folder has no trailing backslash.
-            string folderName = setFile + "Tmp";
+            string folderName = settingFolder + "Tmp";
             if (!Directory.Exists(folderName))
             {
                 try

@@ -20,7 +20,7 @@ namespace PHForm
             FileProcess fp = new FileProcess();
             fp.LoadConInfo();
             fp.LoadMachineData();
-            fp.HoldData();
+            fp.SettingDataLoad();
             fp.GraphDataLoad();
 
             Text = Application.ProductName;

@@ -26,16 +26,14 @@ namespace PHForm
 
         #region < public メソッド >
         //初期値のポートNo取得
-        public static string[] rsPortnumber()         //工程1
+        public static string[] rsPortnumber()
         {
-            string[] setPortNum = rsInter.GetPortNames();
-
-            return setPortNum;
+            return rsInter.GetPortNames();
 
         }
 
         //クラスインスタンスの作成
-        public static void CreateInstance()          //工程2
+        public static void CreateInstance()
         {
             rsInter = null;
 
@@ -44,54 +42,42 @@ namespace PHForm
         }
 
         //ポート番号の確定
-        public static void rsPortcomfirm(string portNum)   //工程3
+        public static void rsPortcomfirm(string portNum)
         {
             rsInter.portComfirmation(portNum);
 
         }
 
         //ポートのオープン
-        public static int rsOpen()                            //工程4
+        public static int rsOpen()
         {
-            int ret = rsInter.Open();         
-
-
-            return ret;
+            return rsInter.Open();
 
         }
 
         //ポートのクローズ
-        public static void rsClose()                      //工程5
+        public static void rsClose()
         {
             rsInter.Close();
 
         }
 
         //データ受信のみ
-        public static int rsRead(ref string rcvData)       //工程6
+        public static int rsRead(ref string rcvData)
         {
-            // Overwritten before use; FAILURE is returned only if that assignment is removed.
-            int ret = Constant.FAILURE;
-
             //スレッド制御入れなくても正常動作の為入れない
-            ret = rsInter.Read(out rcvData);
-
-            return ret;
+            return rsInter.Read(out rcvData);
 
         }
 
         //データの送受信
-        public static int rsCommunicate(string sndData, ref string rcvData)//工程6
+        public static int rsCommunicate(string sndData, ref string rcvData)
         {
-            int ret;
-
             // Only the send-and-receive path takes this lock; rsRead goes straight to the port
             // without it.
             lock (lockObject)//RS232C専用ロックオブジェクト（sndData,rcvDataがメソッドに対して送信するときの値のためIF層でロックする）       
             {
-                ret = rsInter.Communicate(sndData, ref rcvData);
-
-                return ret;
+                return rsInter.Communicate(sndData, ref rcvData);
 
             }
 
@@ -100,10 +86,7 @@ namespace PHForm
         //ポートが開いているかの確認
         public static bool isportOpen()
         {
-
-            bool open = rsInter.IsOpen;
-
-            return open;
+            return rsInter.IsOpen;
         }
         #endregion
     }

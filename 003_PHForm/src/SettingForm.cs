@@ -12,7 +12,7 @@ namespace PHForm
     /// </summary>
     public class SettingForm : Form
     {
-        private bool measMode;      //測定画面から開いたか
+        private bool fromMeasForm;      //測定画面から開いたか
         private bool saved = false; //OKで保存したか
         private bool deviceRead = false;
 
@@ -45,7 +45,7 @@ namespace PHForm
 
         public SettingForm(bool meas)
         {
-            measMode = meas;
+            fromMeasForm = meas;
             InitializeComponent();
 
             rbRs.Checked = ConnectionArchive.RsCon;
@@ -56,7 +56,7 @@ namespace PHForm
             cmbPort.Enabled = rbRs.Checked;
             ShowDevice();
 
-            if (measMode)
+            if (fromMeasForm)
             {
                 FillChannels(MeasconditionArchive.item1Select, MeasconditionArchive.item2Select);
                 chkCh1.Checked = MeasconditionArchive.ch1Select && chkCh1.Enabled;
@@ -145,7 +145,7 @@ namespace PHForm
             }
             deviceRead = true;
             ShowDevice();
-            if (measMode)
+            if (fromMeasForm)
             {
                 FillChannels(SelectedMode(cmbItem1), SelectedMode(cmbItem2));
             }
@@ -161,7 +161,7 @@ namespace PHForm
             MachineArchive.MachineExplanationset(null, null, txtName.Text, txtDescription.Text, null);
             fp.MachineSetFileSave();
 
-            if (measMode)
+            if (fromMeasForm)
             {
                 MeasconditionArchive.conditionSet(chkCh1.Checked, chkCh2.Checked,
                     SelectedMode(cmbItem1), SelectedMode(cmbItem2),
@@ -232,7 +232,7 @@ namespace PHForm
             // 測定条件(測定画面のみ)
             //
             int bottom = 270;
-            if (measMode)
+            if (fromMeasForm)
             {
                 GroupBox grpMeas = new GroupBox { Text = Resources.MeasurementSetting, Location = new Point(10, 270), Size = new Size(400, 160) };
                 AddLabel(grpMeas, Resources.Channel, 10, 15, 140);
@@ -275,7 +275,7 @@ namespace PHForm
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Name = "SettingForm";
-            Text = measMode ? Resources.MeasurementSetting : Resources.Communication;
+            Text = fromMeasForm ? Resources.MeasurementSetting : Resources.Communication;
             FormClosed += SettingForm_FormClosed;
             ResumeLayout(false);
         }

@@ -11,39 +11,33 @@ namespace PHForm
         static private object lockObject = new object();        //创建任意一个对象lockObject作为互斥器
         public static int usbOpen()
         {
-            int ret = usbInter.Open();
-            return ret;
+            return usbInter.Open();
         }
 
         public static int usbEnable(bool bFlag)
         {
-            int ret = usbInter.isEnable(bFlag);
-            return ret;
+            return usbInter.isEnable(bFlag);
         }
 
         public static uint usbClose()
         {
-            uint ret = usbInter.Close();
-            return ret;
+            return usbInter.Close();
         }
 
         public static int usbRead(ref string rcvData)
         {
-            int ret = usbInter.Read(ref rcvData);
-            return ret;
+            return usbInter.Read(ref rcvData);
         }
 
         public static int usbCommunicate(string sndData, ref string rcvData)
         {
-            int ret;
             //保持互斥
             lock (lockObject)
             {
                 // Held under lockObject so concurrent exchanges on the shared link never overlap.
-                ret = usbInter.Communicate(sndData, ref rcvData);
+                return usbInter.Communicate(sndData, ref rcvData);
 
             }
-            return ret;
         }
 
     }

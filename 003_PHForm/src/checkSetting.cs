@@ -10,17 +10,17 @@ namespace PHForm
     {
         public static bool checkInfo()
         {
-            string tmp = MachineArchive.Model.DisplayName();
-            if (tmp == "Er")
+            string modelName = MachineArchive.Model.DisplayName();
+            if (modelName == "Er")
             {
                 return false;
             }
-            string tmpnumber = MachineArchive.SerialNum;
-            if (tmpnumber == "" || tmpnumber == null)
+            string serialNum = MachineArchive.SerialNum;
+            if (serialNum == "" || serialNum == null)
             {
                 return false;
             }
-            PHForm.Common.GraphDataProcess.AddModelSetting(tmp, tmpnumber);
+            PHForm.Common.GraphDataProcess.AddModelSetting(modelName, serialNum);
             return true;
         }
 

@@ -67,10 +67,9 @@ namespace PHForm
 
             }
             //回答がOKでなければエラーを返す
-            if (CheckResponse.CheckOK(rcvData) == 1)
+            if (CheckResponse.CheckOK(rcvData) == Constant.FAILURE)
             {
-                int retnum = CheckResponse.CheckError(rcvData);
-                return retnum;
+                return CheckResponse.CheckError(rcvData);
             }
 
 
@@ -98,7 +97,7 @@ namespace PHForm
                 }
             }
 
-            if (CheckResponse.CheckOK(rcvData) == 1)
+            if (CheckResponse.CheckOK(rcvData) == Constant.FAILURE)
             {
                 int retnum = CheckResponse.CheckError(rcvData);
                 offlineCommand();

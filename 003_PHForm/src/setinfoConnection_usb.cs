@@ -63,10 +63,9 @@ namespace PHForm
                 }
             }
             //回答がOKでなければエラーを返す
-            if (CheckResponse.CheckOK(rcvData) == 1)
+            if (CheckResponse.CheckOK(rcvData) == Constant.FAILURE)
             {
-                int retnum = CheckResponse.CheckError(rcvData);
-                return retnum;
+                return CheckResponse.CheckError(rcvData);
             }
 
 
@@ -92,7 +91,7 @@ namespace PHForm
                 }
             }
 
-            if (CheckResponse.CheckOK(rcvData) == 1)
+            if (CheckResponse.CheckOK(rcvData) == Constant.FAILURE)
             {
                 int retnum = CheckResponse.CheckError(rcvData);
 

@@ -87,7 +87,7 @@ namespace PHForm.Tests
                 var fp = new FileProcess();
                 fp.LoadConInfo();
                 fp.LoadMachineData();
-                fp.HoldData();
+                fp.SettingDataLoad();
 
                 Assert.Equal(new object[] { true, false, portB }, new object[] { ConnectionArchive.UsbCon, ConnectionArchive.RsCon, ConnectionArchive.PortNum });
                 Assert.Equal(new object[] { Model.F74, "USB-74", "bench 3", "lab B", "1.02" }, new object[] {
