@@ -317,7 +317,7 @@ namespace PHForm.Common
             // closing form leaves its MDI parent).
             datalistDisplay.RowEnter -= datadisplay_RowEnter;
             PHForm.Mem.MemDataArchive.memArc.Clear();
-            PHForm.Mem.MemDataArchive.clearData();
+            PHForm.Mem.MemDataArchive.clearCalibData();
         }
         private void Preview() {
             if (printDialog.ShowDialog() == DialogResult.Cancel) {

@@ -332,15 +332,15 @@ namespace PHForm.Meas
             string output = input;
 
             //コンマ区切りのリストに変換
-            string[] billingList = input.Split(',');
+            string[] fields = input.Split(',');
 
             // The offset depends on the record kind. RMD uses 2 with HiLowSpec or when it has 21
             // fields, else 1. RMS uses 3 with HiLowSpec, else 2. Any other first field returns the
             // input unchanged.
             int offset = 0;
-            if (billingList[0] == "RMD")
+            if (fields[0] == "RMD")
             {
-                if (MachineArchive.HiLowSpec || billingList.Length == 21)
+                if (MachineArchive.HiLowSpec || fields.Length == 21)
                 {
                     offset = 2; //高低規格使用時か日付と規格上下限がセットに入っていたら、2
                 }
@@ -349,7 +349,7 @@ namespace PHForm.Meas
                     offset = 1; //簡易判定用のはずではあるが、日付しか入ってないときは、1
                 }
             }
-            else if (billingList[0] == "RMS")
+            else if (fields[0] == "RMS")
             {
                 if (MachineArchive.HiLowSpec)
                 {
@@ -366,7 +366,7 @@ namespace PHForm.Meas
             }
 
             //日時の要素が空白の場合は、現在時刻を入れる
-            if (billingList[offset + 6].CompareTo("    ") == 0)
+            if (fields[offset + 6].CompareTo("    ") == 0)
             {
                 DateTime dt = DateTime.Now;
                 string str = Utils.DateToString(dt);
@@ -376,16 +376,16 @@ namespace PHForm.Meas
 
                 for (int i = 0; i < dtNow.Count(); i++)
                 {
-                    billingList[offset + 6 + i] = dtNow[i];
+                    fields[offset + 6 + i] = dtNow[i];
                 }
                 // Rebuilds the record with the same number of fields, with commas between them and
                 // none at the end.
                 output = "";
-                for (int i = 0; i < billingList.Count() - 1; i++)
+                for (int i = 0; i < fields.Count() - 1; i++)
                 {
-                    output += billingList[i] + ',';
+                    output += fields[i] + ',';
                 }
-                output += billingList[billingList.Count() - 1];
+                output += fields[fields.Count() - 1];
             }
 
             return output;
@@ -695,15 +695,15 @@ namespace PHForm.Meas
 
             BinaryFile aBinaryFile = new BinaryFile();
             // FileNames is empty when the dialog is cancelled, so nothing is loaded.
-            string[] skeleton_file = openFileDialog1.FileNames;
+            string[] fileNames = openFileDialog1.FileNames;
             BinaryFile.FILERES ret;
-            List<String> skeleton_Data = null;
+            List<String> fileData = null;
 
             try
             {
-                if (skeleton_file.Length != 0)
+                if (fileNames.Length != 0)
                 {
-                    ret = aBinaryFile.LoadFile(skeleton_file[0], out skeleton_Data);
+                    ret = aBinaryFile.LoadFile(fileNames[0], out fileData);
                     // A failed load returns without a message.
                     if (ret != BinaryFile.FILERES.SUCCEEDED)
                     {
@@ -712,10 +712,9 @@ namespace PHForm.Meas
 
                     // Data of the wrong type shows error -49 and leaves the current data as it
                     // was.
-                    if (!DataArchive.CheckType(skeleton_Data))
+                    if (!DataArchive.CheckType(fileData))
                     {
-                        string message3 = ErrorOutput.ErrCode(-49);
-                        MessageBox.Show(message3, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBox.Show(ErrorOutput.ErrCode(-49), Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         return;
                     }
 
@@ -725,7 +724,7 @@ namespace PHForm.Meas
                     {
                         iform.displayClear();
                     }
-                    DataArchive.FromBinData(skeleton_Data);
+                    DataArchive.FromBinData(fileData);
                     WriteTempData.fileDataClear();
                     FormOpen(formFlg.All);
                     iform.basicData();
@@ -748,13 +747,13 @@ namespace PHForm.Meas
         /// <param name="e">イベント情報</param>
         private void saveFileDialog1_FileOk(object sender, CancelEventArgs e)
         {
-            // The flag stays false unless a save returned SUCCEEDED. An exception also leaves it
+            // saved stays false unless a save returned SUCCEEDED. An exception also leaves it
             // false and shows the failure message.
-            bool flag = false;
+            bool saved = false;
             try
             {
                 FileProcess aFileProcess = new FileProcess();
-                string skeleton_File = saveFileDialog1.FileName;
+                string fileName = saveFileDialog1.FileName;
                 BinaryFile.FILERES errComp = BinaryFile.FILERES.SUCCEEDED;
 
                 DialogResult result;
@@ -762,34 +761,34 @@ namespace PHForm.Meas
                 string path2 = null;
 
 
-                if(skeleton_File == null)
+                if(fileName == null)
                 {
                     return;
                 }
 
                 //バイナリセーブ
-                if ((skeleton_File != "") && ((skeleton_File.Split('.')).Last().ToLower() == "msd"))
+                if ((fileName != "") && ((fileName.Split('.')).Last().ToLower() == "msd"))
                 {
                     errComp = aFileProcess.BinarySave(
-                        skeleton_File, DataArchive.CH1Data, DataArchive.CH2Data,
+                        fileName, DataArchive.CH1Data, DataArchive.CH2Data,
                         DataArchive.CH1Calibration, DataArchive.CH2Calibration);
 
 
                 }
                 //テキストセーブ
-                else if ((skeleton_File != "") && ((skeleton_File.Split('.')).Last().ToLower() == "csv"))
+                else if ((fileName != "") && ((fileName.Split('.')).Last().ToLower() == "csv"))
                 {
                     // One file is written per channel beside the chosen name, so "run.csv" gives
                     // "run_CH1.csv" and "run_CH2.csv".
-                    path1 = Path.GetDirectoryName(skeleton_File) + "\\" + Path.GetFileNameWithoutExtension(skeleton_File) + "_CH1.csv";
-                    path2 = Path.GetDirectoryName(skeleton_File) + "\\" + Path.GetFileNameWithoutExtension(skeleton_File) + "_CH2.csv";
+                    path1 = Path.GetDirectoryName(fileName) + "\\" + Path.GetFileNameWithoutExtension(fileName) + "_CH1.csv";
+                    path2 = Path.GetDirectoryName(fileName) + "\\" + Path.GetFileNameWithoutExtension(fileName) + "_CH2.csv";
 
                     if (File.Exists(path1) || File.Exists(path2))
                     {
                         result = MessageBox.Show(Resources.FileExist,
                             Resources.Warning, MessageBoxButtons.OKCancel);
 
-                        // Cancel returns before the flag check, so no failure message is shown.
+                        // Cancel returns before the saved check, so no failure message is shown.
                         if (result == DialogResult.Cancel)
                         {
                             return;
@@ -820,13 +819,13 @@ namespace PHForm.Meas
 
                 if (errComp == BinaryFile.FILERES.SUCCEEDED)
                 {
-                    flag = true;
+                    saved = true;
                 }
 
             }
             catch
             { }
-            if (!flag)
+            if (!saved)
             {
                 MessageBox.Show(Resources.FileSaveFailed, Resources.Warning,
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);

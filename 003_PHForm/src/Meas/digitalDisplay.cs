@@ -15,13 +15,13 @@ namespace PHForm.Meas
         }
 
         /// <summary>
-        /// Field positions are fixed, and Hispec shifts every one of them down by that amount. With
-        /// Hispec 1 the hold flag is field 5 and the value is field 13. Returns true when the hold
-        /// flag is "1", even if a later field is missing and the display is then cleared.
+        /// Field positions are fixed, and specdigit shifts every one of them down by that amount.
+        /// With specdigit 1 the hold flag is field 5 and the value is field 13. Returns true when
+        /// the hold flag is "1", even if a later field is missing and the display is then cleared.
         /// </summary>
-        public bool CH1_changeDisplay(string rcvData1, int Hispec)
+        public bool CH1_changeDisplay(string rcvData1, int specdigit)
         {
-            bool msgFg = false;
+            bool held = false;
 
             try
             {
@@ -29,26 +29,26 @@ namespace PHForm.Meas
                 string[] split = rcvData1.Split(',');
 
                 // Any value other than "1" counts as not held.
-                if (split[6 - Hispec] == "1")
+                if (split[6 - specdigit] == "1")
                 {
                     this.laCH1hold.Text = "Hold";
-                    msgFg = true;
+                    held = true;
                 }
                 else
                 {
                     this.laCH1hold.Text = "";
                 }
 
-                split[14-Hispec] = split[14-Hispec].Trim();
-                this.laCH1measItem.Text = checkSetting.MeasToStringFromDigital(split[3-Hispec]);
-                this.laCH1time.Text = split[8-Hispec] + "/" + split[9-Hispec] + "/" + split[10-Hispec] + " " + split[11-Hispec] + ":" + split[12-Hispec] + ":" + split[13-Hispec];
-                this.laCH1measData.Text = split[14-Hispec];
-                this.laCH1Tempera.Text = split[18-Hispec];
+                split[14-specdigit] = split[14-specdigit].Trim();
+                this.laCH1measItem.Text = checkSetting.MeasToStringFromDigital(split[3-specdigit]);
+                this.laCH1time.Text = split[8-specdigit] + "/" + split[9-specdigit] + "/" + split[10-specdigit] + " " + split[11-specdigit] + ":" + split[12-specdigit] + ":" + split[13-specdigit];
+                this.laCH1measData.Text = split[14-specdigit];
+                this.laCH1Tempera.Text = split[18-specdigit];
                 // Field 16 is passed before field 15.
-                this.laCH1unit.Text = Unit.unitSet(split[3-Hispec], split[16-Hispec], split[15-Hispec]);
-                // Field 5 is read unshifted, so the interval note is only checked when Hispec is
+                this.laCH1unit.Text = Unit.unitSet(split[3-specdigit], split[16-specdigit], split[15-specdigit]);
+                // Field 5 is read unshifted, so the interval note is only checked when specdigit is
                 // 0. This label is never cleared here; DeleteInterval or displayClear empties it.
-                if (Hispec == 0 && split[5] == "3")
+                if (specdigit == 0 && split[5] == "3")
                 {
                     this.laCH1Interval.Text = Resources.IntervalMemory;
                 }
@@ -66,39 +66,39 @@ namespace PHForm.Meas
             }
           
 
-            return msgFg;
+            return held;
         }
 
 
         /// <summary>
         /// Same field layout and rules as CH1_changeDisplay, written to the channel 2 labels.
         /// </summary>
-        public bool CH2_changeDisplay(string rcvData2, int Hispec)
+        public bool CH2_changeDisplay(string rcvData2, int specdigit)
         {
 
-            bool msgFg = false;
+            bool held = false;
             try
             {
                 string[] split = rcvData2.Split(',');
 
-                if (split[6 - Hispec] == "1")
+                if (split[6 - specdigit] == "1")
                 {
                     this.laCH2hold.Text = "Hold";
-                    msgFg = true;
+                    held = true;
                 }
                 else
                 {
                     this.laCH2hold.Text = "";
                 }
 
-                split[14 - Hispec] = split[14 - Hispec].Trim();
-                this.laCH2measItem.Text = checkSetting.MeasToStringFromDigital(split[3 - Hispec]);
-                this.laCH2time.Text = split[8 - Hispec] + "/" + split[9 - Hispec] + "/" + split[10 - Hispec] + " " + split[11 - Hispec] + ":" + split[12 - Hispec] + ":" + split[13 - Hispec];
-                this.laCH2measData.Text = split[14 - Hispec];
-                this.laCH2Tempera.Text = split[18 - Hispec];
-                this.laCH2unit.Text = Unit.unitSet(split[3 - Hispec], split[16 - Hispec], split[15 - Hispec]);
+                split[14 - specdigit] = split[14 - specdigit].Trim();
+                this.laCH2measItem.Text = checkSetting.MeasToStringFromDigital(split[3 - specdigit]);
+                this.laCH2time.Text = split[8 - specdigit] + "/" + split[9 - specdigit] + "/" + split[10 - specdigit] + " " + split[11 - specdigit] + ":" + split[12 - specdigit] + ":" + split[13 - specdigit];
+                this.laCH2measData.Text = split[14 - specdigit];
+                this.laCH2Tempera.Text = split[18 - specdigit];
+                this.laCH2unit.Text = Unit.unitSet(split[3 - specdigit], split[16 - specdigit], split[15 - specdigit]);
                  
-                if (Hispec == 0 && split[5] == "3")
+                if (specdigit == 0 && split[5] == "3")
                 {
                     this.laCH2Interval.Text = Resources.IntervalMemory;
                 }
@@ -114,7 +114,7 @@ namespace PHForm.Meas
                 
             }
 
-            return msgFg;
+            return held;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace PHForm.Meas
         /// or the raw reply), the last error code, and specdigit.
         /// </summary>
         public delegate void EventHandler(string rcvData1, string rcvData2, int ercode, int spec);
-        EventHandler f;
+        EventHandler handlers;
 
         /// <summary>
         /// イベントメソッドの登録はイベントハンドラー配列を使用
@@ -27,30 +27,30 @@ namespace PHForm.Meas
         {
             add
             {
-                // The lock-free add and remove: the combined delegate is published only if f has
-                // not changed since it was read. Otherwise the loop retries with the newer value,
-                // so concurrent subscribers are never lost.
-                EventHandler handler = f;
+                // The lock-free add and remove: the combined delegate is published only if
+                // handlers has not changed since it was read. Otherwise the loop retries with the
+                // newer value, so concurrent subscribers are never lost.
+                EventHandler handler = handlers;
                 EventHandler comparand;
                 do
                 {
                     comparand = handler;
-                    EventHandler value2 = (EventHandler)(object)System.Delegate.Combine(comparand, value);
-                      //Compares f with comparand and, if they are equal, replaces f with the new method.
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref f, value2, comparand);
+                    EventHandler updated = (EventHandler)System.Delegate.Combine(comparand, value);
+                      //Compares handlers with comparand and, if they are equal, replaces handlers with the new method.
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref handlers, updated, comparand);
                 }
                 while ((object)handler != (object)comparand);
             }
             remove
             {
-                EventHandler handler = f;
+                EventHandler handler = handlers;
                 EventHandler comparand;
                 do
                 {
                     comparand = handler;
-                    EventHandler value2 = (EventHandler)(object)System.Delegate.Remove(comparand, value);
-                      //Compares f with comparand and, if they are equal, replaces f with the new method.
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref f, value2, comparand);
+                    EventHandler updated = (EventHandler)System.Delegate.Remove(comparand, value);
+                      //Compares handlers with comparand and, if they are equal, replaces handlers with the new method.
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref handlers, updated, comparand);
                 }
                 while ((object)handler != (object)comparand);
             }
@@ -367,7 +367,7 @@ namespace PHForm.Meas
 
             // This model needs a one second wait after the mode is set, before any data request.
             // Without it the following read can fail.
-            if (ModelFunction.DoesNeed1SecWaitBeforeGetData(MachineArchive.Model))//CMP-100
+            if (ModelFunction.DoesNeed1SecWaitBeforeGetData(MachineArchive.Model))
             {
                 Thread.Sleep(1000);
             }
@@ -536,7 +536,7 @@ namespace PHForm.Meas
         {
             /* 一時停止リクエストの確認用変数 */
             bool stop;
-            bool hold;
+            bool flOK;
 
             // The static lock serialises polling across all instances, so two timers can never
             // interleave commands on the shared port. The instance lock only guards stopRequest.
@@ -548,21 +548,21 @@ namespace PHForm.Meas
                     stop = this.stopRequest;  //excute stopmeasの変更要求を防ぐ
                 }
 
-                hold = true;
+                flOK = true;
                 // Instantaneous mode is not used here (the hold check and the model capability
                 // both say no), so the measure mode is resent before every read. In all other
                 // cases flOK stays true.
                 if (!stop && !MeasconditionArchive.checkHold && !ModelFunction.HasInstantaneousMode(MachineArchive.Model))
                 {
-                    hold = setMeasMode();
+                    flOK = setMeasMode();
 
-                    if (ModelFunction.DoesNeed1SecWaitBeforeGetData(MachineArchive.Model))//CMP-100
+                    if (ModelFunction.DoesNeed1SecWaitBeforeGetData(MachineArchive.Model))
                     {
                         Thread.Sleep(1000);
                     }
                 }
 
-                dataRequest(hold);
+                dataRequest(flOK);
             }
         }
 
@@ -653,7 +653,7 @@ namespace PHForm.Meas
             if (!stop && !cnt.IsDisposed)
             {
                 //マルチスレッド対応　デリゲート作用により別のスレッドで関数を実行する。
-                cnt.Invoke(f, new object[] { rcvData[0], rcvData[1], errorCode, specdigit });
+                cnt.Invoke(handlers, new object[] { rcvData[0], rcvData[1], errorCode, specdigit });
             }
         }
 
@@ -716,9 +716,7 @@ namespace PHForm.Meas
             reqCmd = MakeControl.Connect(false);
             // Returning to offline mode is tried up to 3 times. Only this result is returned, and
             // failures of the break commands are not reported.
-            int errc = sendReceive(reqCmd, ref rcvBuff, 3);
-
-            return errc;
+            return sendReceive(reqCmd, ref rcvBuff, 3);
         }
 
     }

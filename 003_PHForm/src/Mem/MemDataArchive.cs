@@ -56,7 +56,7 @@ namespace PHForm.Mem
         /// <summary>
         /// 校正データを格納クリアする
         /// </summary>
-        public static void clearData()
+        public static void clearCalibData()
         {
             // Only calibration lists are cleared here. Memory readings are reset only by
             // setMemdata with a dataNum of 0.

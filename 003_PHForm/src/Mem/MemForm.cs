@@ -166,12 +166,10 @@ namespace PHForm.Mem
 				return;
 			}
 
-			List<string> tStr = new List<string>();
-
-			tStr = lform.CheckData();
+			List<string> checkedRecords = lform.CheckData();
 
 			// A graph needs at least two checked records.
-			if(tStr.Count == 0 || tStr.Count == 1)
+			if(checkedRecords.Count == 0 || checkedRecords.Count == 1)
 			{
 				MessageBox.Show((PHForm.Properties.Resources.CheckData), this.Text);
 				return;
@@ -182,9 +180,9 @@ namespace PHForm.Mem
             ShowGraphForm();
             PHForm.Common.GraphDataProcess.DataClear();
 
-            for (int i = 0; i < tStr.Count; i++)
+            for (int i = 0; i < checkedRecords.Count; i++)
 			{
-                PHForm.Common.GraphDataProcess.AddMeasResult1(tStr[i]);
+                PHForm.Common.GraphDataProcess.AddMeasResult1(checkedRecords[i]);
 			}
 
             PHForm.Common.GraphDataProcess.FinishMeasResult();
@@ -241,7 +239,7 @@ namespace PHForm.Mem
 		private void tsBtnStop_Click(object sender, EventArgs e)
 		{
 			// This only asks the sender to stop; the buttons are restored in memoryEnd.
-			memorySender.getStop(false);
+			memorySender.setRunning(false);
 		}
 
 
@@ -262,13 +260,13 @@ namespace PHForm.Mem
             btnSetup.Enabled = true;
 			progressBar1.Visible  = false;
 
-			// getStop is called even after "END" so the sender is always told to stop before its
-			// error code is read. Errors raised here are ignored.
+			// setRunning(false) is called even after "END" so the sender is always told to stop before
+			// its error code is read. Errors raised here are ignored.
 			try
 			{
 				if (memorySender != null)
 				{
-					memorySender.getStop(false);
+					memorySender.setRunning(false);
 				}
 
 				thread = null;
@@ -327,7 +325,7 @@ namespace PHForm.Mem
             // stopped and the buttons are restored.
             if (lform.IsDisposed == true)
             {
-                memorySender.getStop(false);
+                memorySender.setRunning(false);
                 memoryEnd();
                 return;
             }
@@ -350,20 +348,20 @@ namespace PHForm.Mem
 			// memArc and the chart image are shared statics, so they are cleared when this window
 			// closes.
 			MemDataArchive.memArc.Clear();
-			MemDataArchive.clearData();
+			MemDataArchive.clearCalibData();
             ChartImage.SaveImage = null;
             if (thread != null)
             {
                 if (memorySender != null)
                 {
-                    memorySender.getStop(false);
+                    memorySender.setRunning(false);
                 }
             }
             else
             {
                 if (memorySender != null)
                 {
-                    memorySender.getStop(false);
+                    memorySender.setRunning(false);
                 }
             }
 
@@ -419,18 +417,18 @@ namespace PHForm.Mem
 
 		private void ShowGraphForm()
 		{
-			bool blSwitch = false;
+			bool needNewForm = false;
 
 			if (gform == null)
 			{
-				blSwitch = true;
+				needNewForm = true;
 			}
 			else if (gform.IsDisposed == true)
 			{
-				blSwitch = true;
+				needNewForm = true;
 			} 
 						
-			if (blSwitch == true)
+			if (needNewForm == true)
 			{
 				gform = new GraphForm(this);
 				gform.MdiParent = this;
@@ -576,7 +574,7 @@ namespace PHForm.Mem
                 }
 
                 // The archive is emptied so record indices restart at 0, matching grid row i.
-                MemDataArchive.clearData();
+                MemDataArchive.clearCalibData();
                 MemDataArchive.memArc.Clear();
                 BinaryFile bFile = new BinaryFile();
                 List<string> liststrBuf = null;

@@ -10,7 +10,7 @@ namespace PHForm.Mem
         #region メンバ変数
 
         private int memoNum;            //メモリー件数
-        private string rmdCh;
+        private string memReqCmd;
         private ModelFunction mod;
         
 
@@ -18,24 +18,24 @@ namespace PHForm.Mem
         public delegate void EventHandler(string rcvData);
 
         //イベントハンドラ
-        private EventHandler d = null;
+        private EventHandler handlers = null;
 
         //メッセージイベントハンドラ
         public event EventHandler myEvent
         {
-            // Subscribers are combined into d, and d is called through cnt.Invoke so that handlers
-            // run on the UI thread.
-            add { this.d += value; }//サブスクリプションが登録される
-            remove { this.d -= value; }
+            // Subscribers are combined into handlers, which are called through cnt.Invoke so that
+            // they run on the UI thread.
+            add { this.handlers += value; }//サブスクリプションが登録される
+            remove { this.handlers -= value; }
         }
 
         private int errCode;
         private Control cnt;
 
         /// <summary>
-        /// true means keep going. getStop(false) asks the running transfer to stop.
+        /// true means keep going. setRunning(false) asks the running transfer to stop.
         /// </summary>
-        private bool stopBit = true;
+        private bool running = true;
         private Object lockObject = new Object();
 
         #endregion
@@ -63,17 +63,17 @@ namespace PHForm.Mem
         /// </summary>
         public void sendStart()
         {
-            this.errOutput(0);
+            this.setError(0);
 
             // memoryStart returns false on every failure and has already stored the error code, so
             // the screen is only sent "ERROR".
-            bool mode = this.memoryStart();
-            if (mode == false)
+            bool started = this.memoryStart();
+            if (started == false)
             {
-                cnt.Invoke(this.d, new object[] { "ERROR" });
+                cnt.Invoke(this.handlers, new object[] { "ERROR" });
                 return;
             }
-            this.dataRequest(mode);
+            this.dataRequest(started);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace PHForm.Mem
             //機器通信設定
             if (!checkSetting.checkInfo())
             {
-                this.errOutput(-41);
+                this.setError(-41);
                 return false;
             }
 
@@ -102,7 +102,7 @@ namespace PHForm.Mem
                 result = RsInterface.rsOpen();
                 if (result != 0)
                 {
-                    this.errOutput(result);
+                    this.setError(result);
                     return false;
                 }
                 result = setinfoConnection_rs.getSerialSeries_rs(false);
@@ -114,7 +114,7 @@ namespace PHForm.Mem
 
             if (result != 0)
             {
-                this.errOutput(result);
+                this.setError(result);
                 return false;
             }
             rcvBuff = null;
@@ -125,7 +125,7 @@ namespace PHForm.Mem
             result = this.sendReceive(sndBuff, ref rcvBuff, 2);
             if (result != 0)
             {
-                this.errOutput(result);
+                this.setError(result);
                 return false;
             }
             rcvBuff = null;
@@ -139,7 +139,7 @@ namespace PHForm.Mem
             // before returning.
             if (result != 0)
             {
-                this.errOutput(result);
+                this.setError(result);
                 this.offLine();
                 return false;
             }
@@ -150,7 +150,7 @@ namespace PHForm.Mem
             }
             catch
             {
-                this.errOutput(-12);
+                this.setError(-12);
                 this.offLine();
                 return false;
             }
@@ -158,7 +158,7 @@ namespace PHForm.Mem
             // Zero stored records is treated as an error (-46) and no transfer is started.
             if (memoNum == 0)
             {
-                this.errOutput(-46);
+                this.setError(-46);
                 this.offLine();
                 return false;
             }
@@ -174,7 +174,7 @@ namespace PHForm.Mem
             MachineArchive.HiLowSpec = mod.IsHighSpec;
 
             //データクリア
-            MemDataArchive.clearData();
+            MemDataArchive.clearCalibData();
 
             return true;
         }
@@ -184,32 +184,32 @@ namespace PHForm.Mem
         /// <summary>
         /// ［通信中受付の指令］データ要求&受信データ編集&受信データ集計
         /// </summary>
-        /// <param name="end"></param>
-        private void dataRequest(bool end)
+        /// <param name="started"></param>
+        private void dataRequest(bool started)
         {
             string rcvBuff;
-            string msgFlag = null;
+            string message = null;
 
             int result = 0;
             int chFlag = 2;
 
             for (int i = 1; i <= this.memoNum; i++)
             {
-                // The stop flag is read under the same lock that getStop writes under. It is
+                // The stop flag is read under the same lock that setRunning writes under. It is
                 // checked once per request, so a stop takes effect between records and never in
                 // the middle of an exchange.
                 lock (this.lockObject)
                 {
-                    if (this.stopBit == false)
+                    if (this.running == false)
                     {
-                        msgFlag = "END";
+                        message = "END";
                         break;
                     }
                 }
 
                 // The record number is zero-padded to four digits, e.g. record 7 gives "R,MS,0007"
-                // and record 42 gives "R,MS,0042". Above 2000 no prefix is built, and rmdCh keeps
-                // the value from the previous pass.
+                // and record 42 gives "R,MS,0042". Above 2000 no prefix is built, and memReqCmd
+                // keeps the value from the previous pass.
                 string prefix = null;
                 if (i < 10)
                     prefix = "R,MS,000";
@@ -226,11 +226,11 @@ namespace PHForm.Mem
                     {
                         // High-spec models are addressed by record number alone, with no channel
                         // suffix.
-                        rmdCh = prefix + i;
+                        memReqCmd = prefix + i;
                     }
                     else if (this.mod.Ch1Available && !this.mod.Ch2Available)//1ch
                     {
-                        rmdCh = prefix + i + ",1";
+                        memReqCmd = prefix + i + ",1";
                     }
                     else if (this.mod.Ch1Available && this.mod.Ch2Available)//2ch
                     {
@@ -239,41 +239,41 @@ namespace PHForm.Mem
                         // pass, so memoNum records produce 2 × memoNum requests.
                         if (chFlag == 2)
                         {
-                            rmdCh = prefix + i + ",1";
+                            memReqCmd = prefix + i + ",1";
                             chFlag = 1;
                             i--;
                         }
                         else if (chFlag == 1)
                         {
-                            rmdCh = prefix + i + ",2";
+                            memReqCmd = prefix + i + ",2";
                             chFlag = 2;
                         }
                     }
                     else if (!this.mod.Ch1Available && this.mod.Ch2Available)
                     {
-                        rmdCh = prefix + i + ",1";
+                        memReqCmd = prefix + i + ",1";
                     }
                 }
 
                 rcvBuff = null;
-                result = this.sendReceive(rmdCh, ref rcvBuff, 1);
+                result = this.sendReceive(memReqCmd, ref rcvBuff, 1);
                 if (result != 0)
                 {
-                    this.errOutput(result);
-                    msgFlag = "ERROR";
+                    this.setError(result);
+                    message = "ERROR";
                     break;
                 }
 
-                msgFlag = rcvBuff;
+                message = rcvBuff;
 
                 try
                 {
-                    cnt.Invoke(this.d, new object[] { msgFlag });
+                    cnt.Invoke(this.handlers, new object[] { message });
                 }
                 catch
                 {
-                    this.errOutput(-47);
-                    msgFlag = "ERROR";
+                    this.setError(-47);
+                    message = "ERROR";
                     break;
                 }
 
@@ -282,7 +282,7 @@ namespace PHForm.Mem
                 // because the channel 1 pass has already decremented i.
                 if (i == memoNum)
                 {
-                    msgFlag = "END";
+                    message = "END";
                     break;
                 }
             }
@@ -290,30 +290,30 @@ namespace PHForm.Mem
             // On "END" or "ERROR" the device is taken offline before the final message goes to the
             // screen. Exceptions from either step are swallowed, so the caller still returns
             // normally.
-            if (msgFlag == "END" || msgFlag == "ERROR")
+            if (message == "END" || message == "ERROR")
             {
                 try
                 {
                     this.offLine();
-                    cnt.Invoke(this.d, new object[] { msgFlag });
+                    cnt.Invoke(this.handlers, new object[] { message });
                 }
                 catch { }
             }
 
             if (memoNum == 0)
             {
-                msgFlag = "ERROR";
+                message = "ERROR";
                 this.offLine();
                 try
                 {
-                    cnt.Invoke(this.d, new object[] { msgFlag });            //イベントハンドラを呼ぶ
+                    cnt.Invoke(this.handlers, new object[] { message });            //イベントハンドラを呼ぶ
                 }
                 catch { return; }
             }
 
-            // When end is true, offLine runs again even if it already ran for END or ERROR, so the
+            // When started is true, offLine runs again even if it already ran for END or ERROR, so the
             // offline command can be sent twice.
-            if (end)
+            if (started)
             {
                 offLine();
             }
@@ -324,12 +324,12 @@ namespace PHForm.Mem
         /// <summary>
         /// 停止制御処理
         /// </summary>
-        /// <param name="stop"></param>
-        public void getStop(bool stop)
+        /// <param name="running"></param>
+        public void setRunning(bool running)
         {
             lock (this.lockObject)
             {
-                this.stopBit = stop;
+                this.running = running;
             }
         }
         #endregion
@@ -339,8 +339,7 @@ namespace PHForm.Mem
         {
             string rcvBuff = null;
             string sndBuff = MakeControl.Connect(false);        //Off-line
-            int result = this.sendReceive(sndBuff, ref rcvBuff, 3);
-            return result;
+            return this.sendReceive(sndBuff, ref rcvBuff, 3);
         }
         #endregion
 
@@ -446,7 +445,7 @@ namespace PHForm.Mem
         /// 処理エラー
         /// </summary>
         /// <param name="er">エラーコード</param>
-        private void errOutput(int er)
+        private void setError(int er)
         {
             // The error code is written and read under the lock because getError may be called
             // from another thread during the transfer.
