@@ -89,7 +89,7 @@ namespace PHForm.Common
                     _CH1reData.Add(Utils.TryParseDouble(data[14]));
                     _CH1reData_subUnit.Add(data[15]);
 
-                    _reDate1.Add((DateTime)CheckAndSetIndexDateTime(data, 8));
+                    _reDate1.Add(CheckAndSetIndexDateTime(data, 8));
 
                     if (data[0] == "RMD")
                     {
@@ -112,7 +112,7 @@ namespace PHForm.Common
                     _CH1reData.Add(Utils.TryParseDouble(data[15]));
                     _CH1reData_subUnit.Add(data[16]);
 
-                    _reDate1.Add((DateTime)CheckAndSetIndexDateTime(data, 9));
+                    _reDate1.Add(CheckAndSetIndexDateTime(data, 9));
 
                     if (data[0] == "RMD")
                     {
@@ -162,7 +162,7 @@ namespace PHForm.Common
                 _CH2reData.Add(Utils.TryParseDouble(data[14]));
                 _CH2reData_subUnit.Add(data[15]);
 
-                _reDate2.Add((DateTime)CheckAndSetIndexDateTime(data, 8));
+                _reDate2.Add(CheckAndSetIndexDateTime(data, 8));
 
                 if (data[0] == "RMD")
                 {
@@ -185,7 +185,7 @@ namespace PHForm.Common
                 _CH2reData.Add(Utils.TryParseDouble(data[15]));
                 _CH2reData_subUnit.Add(data[16]);
 
-                _reDate2.Add((DateTime)CheckAndSetIndexDateTime(data, 9));
+                _reDate2.Add(CheckAndSetIndexDateTime(data, 9));
 
                 if (data[0] == "RMD")
                 {
@@ -278,7 +278,7 @@ namespace PHForm.Common
 
             if (resultCount > 0)
             {
-                maxSubUnit = (string)GetMaxSubUnit(subUnit);
+                maxSubUnit = GetMaxSubUnit(subUnit);
 
                 for (int i = 0; i < resultCount; i++)
                 {

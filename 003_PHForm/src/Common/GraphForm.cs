@@ -17,20 +17,20 @@ namespace PHForm.Common
         /// These are shared by every GraphForm. GraphValueSize writes the computed Y limits here
         /// and GraphChart reads them straight after, so the two calls must stay paired.
         /// </summary>
-        private static double MinValue1 = 0;
-        private static double MaxValue1 = 0;
+        private static double yMinValue = 0;
+        private static double yMaxValue = 0;
         /// <summary>
         /// This is static, so the owner passed to the most recent constructor decides the
         /// MeasForm/FileForm behaviour for every open GraphForm.
         /// </summary>
-        private static Form myForm;
+        private static Form ownerForm;
         private ChartArea chartArea1;
         private IContainer components = null;
         public Chart chart1;
 
-        public GraphForm(Form meForm)
+        public GraphForm(Form owner)
         {
-            myForm = meForm;
+            ownerForm = owner;
             InitializeComponent();
             // Removes the designer's default area, series and legend, so nothing is shown until
             // GraphDrawing runs.
@@ -65,7 +65,7 @@ namespace PHForm.Common
             GraphProperty fGraphProperty;
             // The owner's form name decides the flag given to GraphProperty. Only OK redraws, and
             // it keeps the current X range.
-            if (myForm.Name == "MeasForm")
+            if (ownerForm.Name == "MeasForm")
             {
                 fGraphProperty = new GraphProperty(true);
             }
@@ -231,10 +231,10 @@ namespace PHForm.Common
                 // GraphDrawing's min-over-max checks read them on the next draw.
                 if (GraphArchive.CH1YAuto == true)
                 {
-                    chartArea1.AxisY.Maximum = MaxValue1;
-                    chartArea1.AxisY.Minimum = MinValue1;
-                    GraphArchive.CH1YMaxValue = MaxValue1;
-                    GraphArchive.CH1YMinValue = MinValue1;
+                    chartArea1.AxisY.Maximum = yMaxValue;
+                    chartArea1.AxisY.Minimum = yMinValue;
+                    GraphArchive.CH1YMaxValue = yMaxValue;
+                    GraphArchive.CH1YMinValue = yMinValue;
                 }
                 else if (GraphArchive.CH1YAuto == false)
                 {
@@ -243,7 +243,7 @@ namespace PHForm.Common
                 }
 
                 //데이터 조회시
-                if (myForm.Name == "FileForm")
+                if (ownerForm.Name == "FileForm")
                 {
                     // When viewing files, the raw mode value of the drawn channel is appended to
                     // the title with no unit lookup.
@@ -322,7 +322,7 @@ namespace PHForm.Common
                         measName2 = measName2 + "2";
                     }
                     measSeries2.Name = measName2;
-                    // This overwrites MinValue1/MaxValue1, so it must stay after the primary axis
+                    // This overwrites yMinValue/yMaxValue, so it must stay after the primary axis
                     // has taken its limits above.
                     GraphValueSize(2);
                     measSeries2.YAxisType = AxisType.Secondary;
@@ -337,10 +337,10 @@ namespace PHForm.Common
                     chart1.Series.Add(measSeries2);
                     if (GraphArchive.CH2YAuto == true)
                     {
-                        chartArea1.AxisY2.Maximum = MaxValue1;
-                        chartArea1.AxisY2.Minimum = MinValue1;
-                        GraphArchive.CH2YMaxValue = MaxValue1;
-                        GraphArchive.CH2YMinValue = MinValue1;
+                        chartArea1.AxisY2.Maximum = yMaxValue;
+                        chartArea1.AxisY2.Minimum = yMinValue;
+                        GraphArchive.CH2YMaxValue = yMaxValue;
+                        GraphArchive.CH2YMinValue = yMinValue;
                     }
                     else if (GraphArchive.CH2YAuto == false)
                     {
@@ -349,7 +349,7 @@ namespace PHForm.Common
                     }
 
                     //데이터 조회시
-                    if (myForm.Name == "FileForm")
+                    if (ownerForm.Name == "FileForm")
                     {
                         chartArea1.AxisY2.Title = measName2 + GraphDataProcess.mode2;
                     }
@@ -390,7 +390,7 @@ namespace PHForm.Common
                         {
                             DataRow dr = dt.NewRow();
 
-                            if (myForm.Name == "MeasForm")
+                            if (ownerForm.Name == "MeasForm")
                             {
                                 if (GraphArchive.TimeSelect == "0")
                                 {
@@ -451,7 +451,7 @@ namespace PHForm.Common
                         {
                             DataRow dr = dt.NewRow();
 
-                            if (myForm.Name == "MeasForm")
+                            if (ownerForm.Name == "MeasForm")
                             {
                                 if (GraphArchive.TimeSelect == "0")
                                 {
@@ -502,7 +502,7 @@ namespace PHForm.Common
                     {
                         DataRow dr = dt.NewRow();
 
-                        if (myForm.Name == "MeasForm")
+                        if (ownerForm.Name == "MeasForm")
                         {
                             if (GraphArchive.TimeSelect == "0")
                             {
@@ -545,24 +545,23 @@ namespace PHForm.Common
                 // stream for as long as the image is used.
                 MemoryStream ms = new MemoryStream();
 
-                Size size = Size;
-                Size size1 = Size;
+                Size savedSize = Size;
+                Size captureSize = Size;
 
                 // The form is set to 800 by 300 only while the bitmap is taken, then restored. A
                 // failed save is ignored and leaves ChartImage.SaveImage unchanged.
-                size1.Width = 800;
-                size1.Height = 300;
-                Size = size1;
+                captureSize.Width = 800;
+                captureSize.Height = 300;
+                Size = captureSize;
 
                 try
                 {
                     chart1.SaveImage(ms, ChartImageFormat.Bmp);
-                    Image image = Image.FromStream(ms);
-                    ChartImage.SaveImage = image;
+                    ChartImage.SaveImage = Image.FromStream(ms);
                 }
                 catch { }
 
-                Size = size;
+                Size = savedSize;
             }
         }
 
@@ -585,14 +584,14 @@ namespace PHForm.Common
                 Utils.MinMaxNoNaN(GraphDataProcess.CH2Result, ref minValue, ref maxValue);
             }
 
-            float myValue = (float)(maxValue - minValue);
+            float range = (float)(maxValue - minValue);
 
             // When all points are equal, each side is padded by half a unit in the value's last
             // decimal place, so 7.12 gives 7.07 to 7.17. For 4 to 6 decimals, a non-negative
             // minimum is set to 0 instead of padded.
-            if (myValue == 0)
+            if (range == 0)
             {
-                int precision = GetPrecision1((decimal)maxValue);
+                int precision = GetPrecision((decimal)maxValue);
 
                 if (precision == 6)
                 {
@@ -660,7 +659,7 @@ namespace PHForm.Common
                 // The range goes through float before decimal, and that conversion keeps at most 7
                 // significant digits. A double difference such as 0.41999999999999993 therefore
                 // counts as 0.42, with precision 2.
-                int precision = GetPrecision1((decimal)myValue);
+                int precision = GetPrecision((decimal)range);
                 if (precision == 6)
                 {
                     // At six decimals the range gets a fixed pad with no grid rounding.
@@ -669,17 +668,16 @@ namespace PHForm.Common
                 }
                 else if (precision == 5)
                 {
-                    // Despite the names, off_set_count_max holds the lower bound and
-                    // off_set_count_min the upper one, both scaled by 10^4; the lower one is
+                    // lowerCount and upperCount hold the bounds scaled by 10^4; the lower one is
                     // rounded down and the upper one truncated toward zero.
-                    int off_set_count_max = (int)Math.Floor(minValue * 10000);
-                    int off_set_count_min = (int)(maxValue * 10000);
+                    int lowerCount = (int)Math.Floor(minValue * 10000);
+                    int upperCount = (int)(maxValue * 10000);
                     // If truncation puts both bounds on the same unit, they are spread to a
                     // five-unit span: three up and two down.
-                    if ((off_set_count_min - off_set_count_max) == 0)
+                    if ((upperCount - lowerCount) == 0)
                     {
-                        off_set_count_min = off_set_count_min + 3;
-                        off_set_count_max = off_set_count_max - 2;
+                        upperCount = upperCount + 3;
+                        lowerCount = lowerCount - 2;
                     }
                     else
                     {
@@ -691,38 +689,38 @@ namespace PHForm.Common
                         {
                             if ((count % 2) == 0)
                             {
-                                off_set_count_min += 1;
+                                upperCount += 1;
                             }
                             else
                             {
-                                off_set_count_max -= 1;
+                                lowerCount -= 1;
                             }
 
-                            if (((off_set_count_min - off_set_count_max) % 5) == 0)
+                            if (((upperCount - lowerCount) % 5) == 0)
                             {
                                 break;
                             }
                         }
                     }
 
-                    float off_set_value_max = (float)off_set_count_max / 10000;
-                    float off_set_value_min = (float)off_set_count_min / 10000;
+                    float lowerValue = (float)lowerCount / 10000;
+                    float upperValue = (float)upperCount / 10000;
 
                     // Going through the float's string gives the short decimal form, such as 6.8,
                     // rather than the float's binary expansion. Both directions use the current
                     // culture, so the round trip matches.
-                    minValue = double.Parse(off_set_value_max.ToString());
-                    maxValue = double.Parse(off_set_value_min.ToString());
+                    minValue = double.Parse(lowerValue.ToString());
+                    maxValue = double.Parse(upperValue.ToString());
 
                 }
                 else if (precision == 4)
                 {
-                    int off_set_count_max = (int)Math.Floor(minValue * 1000);
-                    int off_set_count_min = (int)(maxValue * 1000);
-                    if ((off_set_count_min - off_set_count_max) == 0)
+                    int lowerCount = (int)Math.Floor(minValue * 1000);
+                    int upperCount = (int)(maxValue * 1000);
+                    if ((upperCount - lowerCount) == 0)
                     {
-                        off_set_count_min = off_set_count_min + 3;
-                        off_set_count_max = off_set_count_max - 2;
+                        upperCount = upperCount + 3;
+                        lowerCount = lowerCount - 2;
                     }
                     else
                     {
@@ -730,34 +728,34 @@ namespace PHForm.Common
                         {
                             if ((count % 2) == 0)
                             {
-                                off_set_count_min += 1;
+                                upperCount += 1;
                             }
                             else
                             {
-                                off_set_count_max -= 1;
+                                lowerCount -= 1;
                             }
 
-                            if (((off_set_count_min - off_set_count_max) % 5) == 0)
+                            if (((upperCount - lowerCount) % 5) == 0)
                             {
                                 break;
                             }
                         }
                     }
 
-                    float off_set_value_max = (float)off_set_count_max / 1000;
-                    float off_set_value_min = (float)off_set_count_min / 1000;
+                    float lowerValue = (float)lowerCount / 1000;
+                    float upperValue = (float)upperCount / 1000;
 
-                    minValue = double.Parse(off_set_value_max.ToString());
-                    maxValue = double.Parse(off_set_value_min.ToString());
+                    minValue = double.Parse(lowerValue.ToString());
+                    maxValue = double.Parse(upperValue.ToString());
                 }
                 else if (precision == 3)
                 {
-                    int off_set_count_max = (int)Math.Floor(minValue * 100);
-                    int off_set_count_min = (int)(maxValue * 100);
-                    if ((off_set_count_min - off_set_count_max) == 0)
+                    int lowerCount = (int)Math.Floor(minValue * 100);
+                    int upperCount = (int)(maxValue * 100);
+                    if ((upperCount - lowerCount) == 0)
                     {
-                        off_set_count_min = off_set_count_min + 3;
-                        off_set_count_max = off_set_count_max - 2;
+                        upperCount = upperCount + 3;
+                        lowerCount = lowerCount - 2;
                     }
                     else
                     {
@@ -765,34 +763,34 @@ namespace PHForm.Common
                         {
                             if ((count % 2) == 0)
                             {
-                                off_set_count_min += 1;
+                                upperCount += 1;
                             }
                             else
                             {
-                                off_set_count_max -= 1;
+                                lowerCount -= 1;
                             }
 
-                            if (((off_set_count_min - off_set_count_max) % 5) == 0)
+                            if (((upperCount - lowerCount) % 5) == 0)
                             {
                                 break;
                             }
                         }
                     }
 
-                    float off_set_value_max = (float)off_set_count_max / 100;
-                    float off_set_value_min = (float)off_set_count_min / 100;
+                    float lowerValue = (float)lowerCount / 100;
+                    float upperValue = (float)upperCount / 100;
 
-                    minValue = double.Parse(off_set_value_max.ToString());
-                    maxValue = double.Parse(off_set_value_min.ToString());
+                    minValue = double.Parse(lowerValue.ToString());
+                    maxValue = double.Parse(upperValue.ToString());
                 }
                 else if (precision == 2)
                 {
-                    int off_set_count_max = (int)Math.Floor(minValue * 10);
-                    int off_set_count_min = (int)(maxValue * 10);
-                    if ((off_set_count_min - off_set_count_max) == 0)
+                    int lowerCount = (int)Math.Floor(minValue * 10);
+                    int upperCount = (int)(maxValue * 10);
+                    if ((upperCount - lowerCount) == 0)
                     {
-                        off_set_count_min = off_set_count_min + 3;
-                        off_set_count_max = off_set_count_max - 2;
+                        upperCount = upperCount + 3;
+                        lowerCount = lowerCount - 2;
                     }
                     else
                     {
@@ -800,34 +798,34 @@ namespace PHForm.Common
                         {
                             if ((count % 2) == 0)
                             {
-                                off_set_count_min += 1;
+                                upperCount += 1;
                             }
                             else
                             {
-                                off_set_count_max -= 1;
+                                lowerCount -= 1;
                             }
 
-                            if (((off_set_count_min - off_set_count_max) % 5) == 0)
+                            if (((upperCount - lowerCount) % 5) == 0)
                             {
                                 break;
                             }
                         }
                     }
 
-                    float off_set_value_max = (float)off_set_count_max / 10;
-                    float off_set_value_min = (float)off_set_count_min / 10;
+                    float lowerValue = (float)lowerCount / 10;
+                    float upperValue = (float)upperCount / 10;
 
-                    minValue = double.Parse(off_set_value_max.ToString());
-                    maxValue = double.Parse(off_set_value_min.ToString());
+                    minValue = double.Parse(lowerValue.ToString());
+                    maxValue = double.Parse(upperValue.ToString());
                 }
                 else if (precision == 1)
                 {
-                    int off_set_count_max = (int)Math.Floor(minValue * 1);
-                    int off_set_count_min = (int)(maxValue * 1);
-                    if ((off_set_count_min - off_set_count_max) == 0)
+                    int lowerCount = (int)Math.Floor(minValue * 1);
+                    int upperCount = (int)(maxValue * 1);
+                    if ((upperCount - lowerCount) == 0)
                     {
-                        off_set_count_min = off_set_count_min + 3;
-                        off_set_count_max = off_set_count_max - 2;
+                        upperCount = upperCount + 3;
+                        lowerCount = lowerCount - 2;
                     }
                     else
                     {
@@ -835,25 +833,25 @@ namespace PHForm.Common
                         {
                             if ((count % 2) == 0)
                             {
-                                off_set_count_min += 1;
+                                upperCount += 1;
                             }
                             else
                             {
-                                off_set_count_max -= 1;
+                                lowerCount -= 1;
                             }
 
-                            if (((off_set_count_min - off_set_count_max) % 5) == 0)
+                            if (((upperCount - lowerCount) % 5) == 0)
                             {
                                 break;
                             }
                         }
                     }
 
-                    float off_set_value_max = (float)off_set_count_max / 1;
-                    float off_set_value_min = (float)off_set_count_min / 1;
+                    float lowerValue = (float)lowerCount / 1;
+                    float upperValue = (float)upperCount / 1;
 
-                    minValue = double.Parse(off_set_value_max.ToString());
-                    maxValue = double.Parse(off_set_value_min.ToString());
+                    minValue = double.Parse(lowerValue.ToString());
+                    maxValue = double.Parse(upperValue.ToString());
                 }
                 else
                 {
@@ -866,8 +864,8 @@ namespace PHForm.Common
 
             // GraphChart reads these statics right after calling this method, and the next call
             // overwrites them.
-            MinValue1 = minValue;
-            MaxValue1 = maxValue;
+            yMinValue = minValue;
+            yMaxValue = maxValue;
         }
 
         //지정한 자리수에서 버림한 값을 반환하는 함수
@@ -882,12 +880,12 @@ namespace PHForm.Common
         }
 
         //소수점 이하 자리수를 반환하는 함수
-        private int GetPrecision1(decimal price)
+        private int GetPrecision(decimal value)
         {
             // Counts the digits after '.' once trailing zeros are removed, so 7.1200 gives 2 while
             // 7.0 and 100 give 0. In a culture whose decimal separator is not '.', it returns 0.
-            int count = price.ToString().TrimEnd('0').IndexOf('.');
-            return count == -1 ? 0 : price.ToString().TrimEnd('0').Substring(count + 1).Length;
+            int count = value.ToString().TrimEnd('0').IndexOf('.');
+            return count == -1 ? 0 : value.ToString().TrimEnd('0').Substring(count + 1).Length;
         }
 
         private void GraphForm_FormClosing(object sender, FormClosingEventArgs e)

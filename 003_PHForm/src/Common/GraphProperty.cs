@@ -124,13 +124,11 @@ namespace PHForm.Common
                 // either in the designer stops its colour updating.
                 if (((Button)sender).Name == "btnColorSelect1")
                 {
-                    Color IdColor = colorDialog1.Color;
-                    laBackColor.BackColor = IdColor;
+                    laBackColor.BackColor = colorDialog1.Color;
                 }
                 else if (((Button)sender).Name == "btnColorSelect2")
                 {
-                    Color IdColor = colorDialog1.Color;
-                    laAroundColor.BackColor = IdColor;
+                    laAroundColor.BackColor = colorDialog1.Color;
                 }
             }
         }
@@ -199,8 +197,8 @@ namespace PHForm.Common
             {
                 for (int i = 0; i < GraphDataProcess.InDexDate.Count;i++)
                 {
-                    lbXaxisSta.Items.Add(GraphDataProcess.InDexDate[i].ToString());
-                    lbXaxisEnd.Items.Add(GraphDataProcess.InDexDate[i].ToString());
+                    lbXaxisSta.Items.Add(GraphDataProcess.InDexDate[i]);
+                    lbXaxisEnd.Items.Add(GraphDataProcess.InDexDate[i]);
                 }
             }
 

@@ -367,7 +367,7 @@ namespace PHForm.Common {
             string calibData = null;
             string calibDataSingle = null;
             string calibDataFile = null;
-            string FreeData = null;
+            string calibratorName = null;
             string itemName = null;
             string StText = null;
             string lineData = null;
@@ -409,7 +409,7 @@ namespace PHForm.Common {
                 return null;
             }
             // For DO the operator name is always written blank.
-            FreeData = "";
+            calibratorName = "";
             // 校正日の格納
             calDate = Data.Utils.StringToDate(calibResult, 5);
             // APAC-type models use a different field layout. There the salt and second coefficient
@@ -457,10 +457,10 @@ namespace PHForm.Common {
             // 校正者名
             itemName = PHForm.Properties.Resources.InfoDisplayCalName;
             StText = StLength(itemName);
-            valData = string.Format("{0}:{1}\r\n", StText, FreeData); // Hi,Lowの時校正者名はNULL
+            valData = string.Format("{0}:{1}\r\n", StText, calibratorName); // Hi,Lowの時校正者名はNULL
             calibData = valData;
             calibDataSingle = valData;
-            calibDataFile = string.Format("{0},{1}\r\n", itemName, FreeData);
+            calibDataFile = string.Format("{0},{1}\r\n", itemName, calibratorName);
             // 校正日時
             calibData = calibData + GetCalDateTime(calDate, true, false);
             // calibDataSingle feeds printing. It gets the date and time on separate lines, while
@@ -557,7 +557,7 @@ namespace PHForm.Common {
         public string calibSal(int ch)
         {
             string calibData = null;
-            string FreeData = null;
+            string calibratorName = null;
             string itemName = null;
             string StText = null;
             string lineData = null;
@@ -567,7 +567,7 @@ namespace PHForm.Common {
             string valData = null;
             String[] calibResult;
             System.DateTime? calDate = new DateTime(0);
-            string CalcUnit = null;
+            string calibCoef = null;
 
             if (ch == 1)
             {
@@ -592,23 +592,23 @@ namespace PHForm.Common {
             // the coefficient is at 14. The record needs at least 13 or 15 fields respectively.
             if (Data.Machine.MachineArchive.HiLowSpec)
             {
-                FreeData = calibResult[1].Trim();
+                calibratorName = calibResult[1].Trim();
                 calDate = Data.Utils.StringToDate(calibResult, 6);
-                CalcUnit = calibResult[12];
+                calibCoef = calibResult[12];
             }
             else
             {
-                FreeData = "";
+                calibratorName = "";
                 calDate = Data.Utils.StringToDate(calibResult, 4);
-                CalcUnit = calibResult[14];
+                calibCoef = calibResult[14];
             }
             // 校正者名
             itemName = PHForm.Properties.Resources.InfoDisplayCalName;
             StText = StLength(itemName);
-            valData = string.Format("{0}:{1}\r\n", StText, FreeData); // Hi,Lowの時校正者名はNULL
+            valData = string.Format("{0}:{1}\r\n", StText, calibratorName); // Hi,Lowの時校正者名はNULL
             calibData = valData;
             calibDataSingle = valData;
-            calibDataFile = string.Format("{0},{1}\r\n", itemName, FreeData);
+            calibDataFile = string.Format("{0},{1}\r\n", itemName, calibratorName);
             // 校正日時
             calibData = calibData + GetCalDateTime(calDate, true, false);
             calibDataSingle = calibDataSingle + GetCalDateTime(calDate, false, false);
@@ -616,10 +616,10 @@ namespace PHForm.Common {
             // 校正係数
             itemName = PHForm.Properties.Resources.InfoDisplayCalCoef;
             StText = StLength(itemName);
-            lineData = string.Format("{0}:{1}\r\n", StText, CalcUnit);
+            lineData = string.Format("{0}:{1}\r\n", StText, calibCoef);
             calibData = calibData + lineData;
             calibDataSingle = calibDataSingle + lineData;
-            calibDataFile = calibDataFile + string.Format("{0},{1}\r\n", itemName, CalcUnit);
+            calibDataFile = calibDataFile + string.Format("{0},{1}\r\n", itemName, calibCoef);
             printDataCalib[ch - 1] = calibDataSingle;
             FileProcess.Calibration[ch - 1] = calibDataFile;
             return calibData;
@@ -631,7 +631,7 @@ namespace PHForm.Common {
         public string calibCond(int ch)
         {
             string calibData = null;
-            string FreeData = null;
+            string calibratorName = null;
             string itemName = null;
             string StText = null;
             string lineData = null;
@@ -667,7 +667,7 @@ namespace PHForm.Common {
             }
             if (Data.Machine.MachineArchive.HiLowSpec)
             {
-                FreeData = calibResult[1].Trim();
+                calibratorName = calibResult[1].Trim();
                 calDate = Data.Utils.StringToDate(calibResult, 6);
 
                 // With HiLowSpec, a multi-point record uses a stride of 5. The five coefficients
@@ -695,7 +695,7 @@ namespace PHForm.Common {
             }
             else
             {
-                FreeData = "";
+                calibratorName = "";
                 calDate = Data.Utils.StringToDate(calibResult, 4);
 
                 // Without HiLowSpec, the stride is 6. The coefficients are at 16, 22, 28, 34 and
@@ -727,10 +727,10 @@ namespace PHForm.Common {
             // 校正者名
             itemName = PHForm.Properties.Resources.InfoDisplayCalName;
             StText = StLength(itemName);
-            valData = string.Format("{0}:{1}\r\n", StText, FreeData); // Hi,Lowの時校正者名はNULL
+            valData = string.Format("{0}:{1}\r\n", StText, calibratorName); // Hi,Lowの時校正者名はNULL
             calibData = valData;
             calibDataSingle = valData;
-            calibDataFile = string.Format("{0},{1}\r\n", itemName, FreeData);
+            calibDataFile = string.Format("{0},{1}\r\n", itemName, calibratorName);
             // 校正日時
             calibData = calibData + GetCalDateTime(calDate, true, false);
             calibDataSingle = calibDataSingle + GetCalDateTime(calDate, false, false);
@@ -1124,7 +1124,7 @@ namespace PHForm.Common {
                 StText = StLength(itemName);
                 if (model != null)
                 {
-                    valData = model.ToString();
+                    valData = model;
                 }
                 lineData = string.Format("{0}:{1}\r\n", StText, valData);
                 dispData += lineData;

@@ -92,8 +92,7 @@ namespace PHForm.Common
             {
                 // Any exception, from parsing or from the display steps, is shown as the data load
                 // failure, code -49.
-                var errMes = ErrorOutput.ErrCode(-49);
-                MessageBox.Show(errMes, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ErrorOutput.ErrCode(-49), Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

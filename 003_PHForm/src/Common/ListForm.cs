@@ -16,7 +16,7 @@ namespace PHForm.Common
     {
         /*====検索したデータの表示パラメータ====*/
         //グループ化
-        private bool changeMode = true;
+        private bool isMemoryMode = true;
 
         //データリスト印刷
         private int[] cellWidth;
@@ -60,19 +60,19 @@ namespace PHForm.Common
         private DataGridViewTextBoxColumn SampleID;
 
         /*--------グループ化--------*/
-        public ListForm(Form myForm) {
+        public ListForm(Form ownerForm) {
             InitializeComponent();
-            ParentSwitch(myForm);
+            ParentSwitch(ownerForm);
         }
 
         /*親画面の判定*/
-        private void ParentSwitch(Form myForm) {
+        private void ParentSwitch(Form ownerForm) {
             // Parent names other than these two keep the default of true.
-            if (myForm.Name == "FileForm") {
-                changeMode = false;
+            if (ownerForm.Name == "FileForm") {
+                isMemoryMode = false;
             }
-            else if (myForm.Name == "MemForm") {
-                changeMode = true;
+            else if (ownerForm.Name == "MemForm") {
+                isMemoryMode = true;
             }
         }
 
@@ -119,22 +119,22 @@ namespace PHForm.Common
 
         public void datalistDisplay_CellClick(Object sender, DataGridViewCellEventArgs e) {
            if (sender == null) return;
-            // changeMode is worked out again from the form that hosts the grid. Only MemForm shows
-            // the reading, and the row index is used as the memArc index.
+            // isMemoryMode is worked out again from the form that hosts the grid. Only MemForm
+            // shows the reading, and the row index is used as the memArc index.
             string name = ((DataGridView)sender).Parent.TopLevelControl.Name;
             if (name == "FileForm") {
-                changeMode = false;
+                isMemoryMode = false;
             }
             else if (name == "MemForm") {
-                changeMode = true;
+                isMemoryMode = true;
             }
             int pos = e.RowIndex;
-            if (changeMode && pos >= 0 && PHForm.Mem.MemDataArchive.memArc.Count > pos) {
+            if (isMemoryMode && pos >= 0 && PHForm.Mem.MemDataArchive.memArc.Count > pos) {
                 PHForm.Mem.MemForm.formInstance.displayData_mem(PHForm.Mem.MemDataArchive.memArc[pos]);  
             }
         }
         private void allSelect_Click(object sender, EventArgs e) {
-            if (changeMode) {
+            if (isMemoryMode) {
                 // These loops go by memArc.Count and assume the grid has exactly that many rows.
                 for (int i = 0; i < PHForm.Mem.MemDataArchive.memArc.Count; i++) {
                     // An edit still open on the current cell would write its old tick back (Mono).
@@ -144,7 +144,7 @@ namespace PHForm.Common
             }
         }
         private void allCancel_Click(object sender, EventArgs e) {
-            if (changeMode) {
+            if (isMemoryMode) {
                 for (int i = 0; i < PHForm.Mem.MemDataArchive.memArc.Count; i++) {
                     datalistDisplay[0, i].Value = false;
                 }
@@ -185,7 +185,7 @@ namespace PHForm.Common
         }
 
         private void SelectionMethod(string mode) {
-            if (changeMode) {
+            if (isMemoryMode) {
                 for (int i = 0; i < PHForm.Mem.MemDataArchive.memArc.Count; i++) {
                     datalistDisplay.EndEdit();
                     // Column 2 holds the MeasToString text, so mode has to match that text
@@ -198,7 +198,7 @@ namespace PHForm.Common
         }
 
         private void deleteData_Click(object sender, EventArgs e) {
-            if (changeMode) {
+            if (isMemoryMode) {
                 // Rows are walked from the end so that RemoveAt does not shift rows not yet
                 // visited. Grid rows and memArc entries are removed at the same index to keep them
                 // lined up.
@@ -218,7 +218,7 @@ namespace PHForm.Common
         /// </summary>
         public void allDelete() {
             datalistDisplay.Rows.Clear();
-            if (changeMode) {
+            if (isMemoryMode) {
                 PHForm.Mem.MemDataArchive.memArc.Clear();
             }
         }
@@ -230,10 +230,10 @@ namespace PHForm.Common
             if (sender == null) return;
             string name = ((ContextMenuStrip)sender).SourceControl.Parent.TopLevelControl.Name;
             if (name == "FileForm") {
-                changeMode = false;
+                isMemoryMode = false;
             }
             else if (name == "MemForm") {
-                changeMode = true;
+                isMemoryMode = true;
             }
         }
 
@@ -245,13 +245,13 @@ namespace PHForm.Common
             string fillData = null;
             string mode = null;
             string unit = null;
-            if (changeMode) {
+            if (isMemoryMode) {
                 for (int i = 0; i < PHForm.Mem.MemDataArchive.memArc.Count; i++) {
                     if (bool.Parse(datalistDisplay[0, i].Value.ToString()) == true) {
                         //データ確保
                         fillData = PHForm.Mem.MemDataArchive.memArc[i];
                         mode = (string)datalistDisplay[2, i].Value;
-                        unit = (string)PHForm.Mem.MemDataArchive.GetMemUnit(i);
+                        unit = PHForm.Mem.MemDataArchive.GetMemUnit(i);
 
                         if (checkMode == null) {
                             CheckData.Add(fillData);
@@ -289,9 +289,9 @@ namespace PHForm.Common
             try {
                 string FileName = saveFileDialog1.FileName;
                 FileProcess file = new FileProcess();
-                // A nonzero return or any exception counts as failure and shows the same warning.
+                // Any other result or any exception counts as failure and shows the same warning.
                 if (FileName != "" && FileName != null &&
-                    file.ToTextFileSaveFromFileandMemMode(FileName) == 0) {
+                    file.ToTextFileSaveFromFileandMemMode(FileName) == BinaryFile.FILERES.SUCCEEDED) {
                     savesuccess = true;
                 }
             }catch{}
@@ -390,7 +390,7 @@ namespace PHForm.Common
                         else if (rowPos < datalistDisplay.Rows.Count && j < datalistDisplay.ColumnCount) {
                             //décalage left and bottom part
                             if (j == 0 &&
-                                (rowPos < PHForm.Mem.MemDataArchive.memArc.Count || !changeMode)) {
+                                (rowPos < PHForm.Mem.MemDataArchive.memArc.Count || !isMemoryMode)) {
                                 e.Graphics.DrawString(String.Format("{0, 4}", (rowPos + 1)),
                                   printFont, Brushes.Black, celp1);
                             } else if (j == 3) {//décalage left part

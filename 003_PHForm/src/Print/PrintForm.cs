@@ -75,7 +75,7 @@ namespace PHForm.Print
             //フォルダ種類
             FolderPath _pathInfo = new FolderPath();
             //フォルダバスの設定
-            string Path = _pathInfo.GraphFoler();
+            string graphFolder = _pathInfo.GraphFoler();
 
 #region "グラフ"
             // Coordinates are in hundredths of an inch, so x 850 is 8.5 inches from the left.
@@ -101,7 +101,7 @@ namespace PHForm.Print
                 // Both images are read from GraphFoler on every page. A missing or unreadable file
                 // silently skips that image, and the logo is scaled into a 190 by 75 box at (90,
                 // 50).
-                logoImg = Image.FromFile(Path + "HOR_TALROLOR.bmp");
+                logoImg = Image.FromFile(graphFolder + "HOR_TALROLOR.bmp");
                 e.Graphics.DrawImage(logoImg, 90, 50, 190, 75);
                 logoImg.Dispose();
             }
@@ -114,7 +114,7 @@ namespace PHForm.Print
             Image OutBoxImg;
             try
             {
-                OutBoxImg = Image.FromFile(Path + "CheckBox.bmp");
+                OutBoxImg = Image.FromFile(graphFolder + "CheckBox.bmp");
                 // This is drawn scaled into a 300 by 100 box at (700, 670), the lower right of a
                 // landscape page.
                 e.Graphics.DrawImage(OutBoxImg, 700, 670, 300, 100);
