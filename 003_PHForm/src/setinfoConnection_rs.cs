@@ -44,7 +44,7 @@ namespace PHForm
                 commErr = RsInterface.rsCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     // A transport error returns at once, before any mode switch, so no offline
                     // command is needed here.
@@ -91,7 +91,7 @@ namespace PHForm
                 }
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     return commErr;
                 }
@@ -122,7 +122,7 @@ namespace PHForm
                 commErr = RsInterface.rsCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     return commErr;
                 }
@@ -177,11 +177,11 @@ namespace PHForm
                 commErr = RsInterface.rsCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if ((commErr != 0) && (i == (Constant.NUM_OF_RETRY_SHORT - 1)))
+                if ((commErr != Constant.SUCCESS) && (i == (Constant.NUM_OF_RETRY_SHORT - 1)))
                 {
                     return commErr;
                 }
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     continue;
                 }
@@ -226,11 +226,11 @@ namespace PHForm
                 commErr = RsInterface.rsCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if ((commErr != 0) && (i == (Constant.NUM_OF_RETRY_SHORT - 1)))
+                if ((commErr != Constant.SUCCESS) && (i == (Constant.NUM_OF_RETRY_SHORT - 1)))
                 {
                     return commErr;
                 }
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     continue;
                 }
@@ -311,7 +311,7 @@ namespace PHForm
                     }
 
                     //通信エラー
-                    if (commErr != 0)
+                    if (commErr != Constant.SUCCESS)
                     {
                         return commErr;
                     }

@@ -42,7 +42,7 @@ namespace PHForm
                 commErr = UsbInterface.usbCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     // A transport error here returns before any mode switch, so no offline command
                     // is sent.
@@ -85,7 +85,7 @@ namespace PHForm
                 }
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     return commErr;
                 }
@@ -116,7 +116,7 @@ namespace PHForm
                 commErr = UsbInterface.usbCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     return commErr;
                 }
@@ -178,7 +178,7 @@ namespace PHForm
                 commErr = UsbInterface.usbCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     return commErr;
                 }
@@ -233,11 +233,11 @@ namespace PHForm
                 commErr = UsbInterface.usbCommunicate(sndData, ref rcvData);
 
                 //通信エラー
-                if ((commErr != 0) && (i == (Constant.NUM_OF_RETRY_SHORT - 1)))
+                if ((commErr != Constant.SUCCESS) && (i == (Constant.NUM_OF_RETRY_SHORT - 1)))
                 {
                     return commErr;
                 }
-                if (commErr != 0)
+                if (commErr != Constant.SUCCESS)
                 {
                     continue;
                 }
@@ -317,7 +317,7 @@ namespace PHForm
                     }
 
                     //通信エラー
-                    if (commErr != 0)
+                    if (commErr != Constant.SUCCESS)
                     {
                         return commErr;
                     }
