@@ -13,7 +13,7 @@ EXE=003_PHForm/bin/Debug/net48/PHForm.exe
 export METER_FILE
 
 make -s -C "$METER_DIR"
-if [ ! -f "$EXE" ] || [ -n "$(find Connection 002_Data 003_PHForm -newer "$EXE" -not -path '*/obj/*' \
+if [ ! -f "$EXE" ] || [ -n "$(find Connection Data 003_PHForm -newer "$EXE" -not -path '*/obj/*' \
 		-not -path '*/bin/*' -type f -print -quit)" ]; then
 	dotnet build PHForm.sln
 fi
