@@ -9,11 +9,11 @@ cd "$(dirname "$0")"
 METER_DIR=$PWD/stubs/meter
 METER_FILE=$(realpath "${1:-$METER_DIR/meter.txt}")
 METER_PORT=${METER_PORT:-/dev/ttyUSB0}
-EXE=003_PHForm/bin/Debug/net48/PHForm.exe
+EXE=PHForm/bin/Debug/net48/PHForm.exe
 export METER_FILE
 
 make -s -C "$METER_DIR"
-if [ ! -f "$EXE" ] || [ -n "$(find Connection Data 003_PHForm -newer "$EXE" -not -path '*/obj/*' \
+if [ ! -f "$EXE" ] || [ -n "$(find Connection Data PHForm -newer "$EXE" -not -path '*/obj/*' \
 		-not -path '*/bin/*' -type f -print -quit)" ]; then
 	dotnet build PHForm.sln
 fi

@@ -1,7 +1,7 @@
 /* Stand-in for the water-quality meter (the device on the far end of the RS-232C and USB links):
  * answers each command line of the program from the state it loads from a plain text input file
  * (the format is described in meter.txt). Written from the program's own command builders and
- * reply parsers (Data/src/Command, 003_PHForm). */
+ * reply parsers (Data/src/Command, PHForm). */
 #include <ctype.h>
 #include <stdio.h>
 #include <stdlib.h>
