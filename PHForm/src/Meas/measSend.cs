@@ -444,7 +444,7 @@ namespace PHForm.Meas
                 {
                     if (MeasconditionArchive.ch1Select && ModelFunction.HasInstantaneousMode(MachineArchive.Model))
                     {
-                        reqCmd = MakeControl.StartMeasRow((byte)1);
+                        reqCmd = MakeControl.StartMeasRow(1);
                         errorCode = sendReceive(reqCmd, ref rcvBuff, 2);
                         if (errorCode != 0)
                         {
@@ -460,7 +460,7 @@ namespace PHForm.Meas
                     {
                         if (ModelFunction.HasInstantaneousMode(MachineArchive.Model))
                         {
-                            reqCmd = MakeControl.StartMeasRow((byte)2);
+                            reqCmd = MakeControl.StartMeasRow(2);
                             errorCode = sendReceive(reqCmd, ref rcvBuff, 2);
                             if (errorCode != 0)
                             {
@@ -474,7 +474,7 @@ namespace PHForm.Meas
                     {
                         if (ModelFunction.HasInstantaneousMode(MachineArchive.Model))
                         {
-                            reqCmd = MakeControl.StartMeasRow((byte)1);
+                            reqCmd = MakeControl.StartMeasRow(1);
                             errorCode = sendReceive(reqCmd, ref rcvBuff, 2);
                             if (errorCode != 0)
                             {
@@ -698,7 +698,7 @@ namespace PHForm.Meas
             }
             else if (!MachineArchive.HiLowSpec)
             {   /* BREAK送信(中断コマンド) */
-                reqCmd = MakeControl.BreakFollowRow((byte)1);
+                reqCmd = MakeControl.BreakFollowRow(1);
                 err = sendReceive(reqCmd, ref rcvBuff, 1);
 
                 /* BREAK送信(追従終了コマンド) */
@@ -706,7 +706,7 @@ namespace PHForm.Meas
                 // As on high-spec models, a timeout on channel 1 skips the channel 2 command.
                 if (err != -31)
                 {
-                    reqCmd = MakeControl.BreakFollowRow((byte)2);
+                    reqCmd = MakeControl.BreakFollowRow(2);
                     sendReceive(reqCmd, ref rcvBuff, 1);
                 }
             }
