@@ -293,8 +293,8 @@ namespace Data.Command {
 			CalibIonValue[] calibValues = new CalibIonValue[calibPoint];
 			int basePos = 13 + pos;
 			int pointWidth = 0;
-			// pointWidth is 0 on the first pass and is set to the record width only inside the loop, so
-			// the first point always reads from basePos and later points step by 6 or 5.
+			// pointWidth is 0 on the first pass and is set to the record width only inside the loop,
+			// so the first point always reads from basePos and later points step by 6 or 5.
 			for(int i = 0; i < calibPoint; i++) {
 				int cur = basePos + i * pointWidth;
 				string calibConc = cmds[cur];

@@ -311,8 +311,8 @@ namespace PHForm.Mem
                 catch { return; }
             }
 
-            // When started is true, offLine runs again even if it already ran for END or ERROR, so the
-            // offline command can be sent twice.
+            // When started is true, offLine runs again even if it already ran for END or ERROR, so
+            // the offline command can be sent twice.
             if (started)
             {
                 offLine();
